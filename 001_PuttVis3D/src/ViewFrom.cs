@@ -1,0 +1,10 @@
+namespace PuttVis3D
+{
+    public enum ViewFrom
+    {
+        /// <summary>
+        /// Unknown comes first, so it is the default value.
+        /// </summary>
+        Unknown, Top, ToHeel, FromHole, ToToe, ToHole, AlongSwingPlane
+    }
+}

@@ -51,10 +51,10 @@ namespace PuttVis3D
         private TimeRange _selectedRange;
         public void SetSelection(MarkerType start, MarkerType end)
         {
-            // MarkerType.None means the stroke's first or last sample; if a named marker is
+            // MarkerType.Other means the stroke's first or last sample; if a named marker is
             // missing the selection is left unchanged.
-            var startSample = start == MarkerType.None ? _currentStroke.ListOfSamples.First() : _currentStroke.FindMarkedSample(start);
-            var endSample = end == MarkerType.None ? _currentStroke.ListOfSamples.Last() : _currentStroke.FindMarkedSample(end);
+            var startSample = start == MarkerType.Other ? _currentStroke.ListOfSamples.First() : _currentStroke.FindMarkedSample(start);
+            var endSample = end == MarkerType.Other ? _currentStroke.ListOfSamples.Last() : _currentStroke.FindMarkedSample(end);
             if (startSample != null && endSample != null)
                 SelectedRange = new TimeRange(startSample.Time, endSample.Time);
         }
@@ -436,7 +436,7 @@ namespace PuttVis3D
         /// </summary>
         public void AddPause(MarkerType startTime, Time length)
         {
-            if (startTime == MarkerType.None)
+            if (startTime == MarkerType.Other)
                 return;
             var sample = _currentStroke.FindMarkedSample(startTime);
             if (sample != null)

@@ -83,7 +83,7 @@ namespace PuttVis3D
         public void SetLeftHanded(bool isLeftHanded)
         {
             _velneDexNode.Position = new Vector3(360, (isLeftHanded ? -1 : 1) * 330, 0.0f);
-            _velneDexNode.Orientation = new Quaternion(new Radian(isLeftHanded ? (float)Math.PI : 0), Vector3.UNIT_Z);
+            _velneDexNode.Orientation = new Quaternion(new Radian(isLeftHanded ? (float)System.Math.PI : 0), Vector3.UNIT_Z);
         }
     }
 }

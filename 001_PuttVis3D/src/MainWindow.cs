@@ -34,7 +34,7 @@ namespace PuttVis3D
         /// Shared settings object; this window writes window bounds, replay speed, putter folder,
         /// save paths and the update-check day back into it.
         /// </summary>
-        private readonly SettingsFileType settings_;
+        private readonly Persistence.SettingsFileType settings_;
         private ViewFrom _currentView = ViewFrom.Top;
         /// <summary>
         /// Changed only by EnterMode. Many handlers branch on it, so set it nowhere else.
@@ -139,7 +139,7 @@ namespace PuttVis3D
         /// Only builds the controls. The scene, controllers and bindings exist only after Run, so
         /// nothing may touch _scene before that.
         /// </summary>
-        public MainWindow(SettingsFileType settings, Favorites favoritesManager)
+        public MainWindow(Persistence.SettingsFileType settings, Favorites favoritesManager)
         {
             settings_ = settings;
             favoritesManager_ = favoritesManager;

@@ -80,9 +80,8 @@ namespace PuttVis3D
             Animation.DefaultRotationInterpolationMode = Animation.RotationInterpolationMode.RIM_SPHERICAL;
 
             // read resources from disk
-            var fontPath = Path.Combine(Directory.GetParent(Environment.GetFolderPath(Environment.SpecialFolder.System)).FullName, "Fonts");
-            // The system folder's parent holds the Windows font directory, so the font definition
-            // can find installed TrueType files.
+            var fontPath = Environment.GetFolderPath(Environment.SpecialFolder.Fonts);
+            // The system font directory, so the font definition can find installed TrueType files.
             _root.AddResourceLocation(fontPath, "FileSystem");
             _root.AddResourceLocation("./resources", "FileSystem");
             // Must run after every AddResourceLocation call; locations added later are not scanned

@@ -100,7 +100,7 @@ namespace PuttVis3D
 
             // Jumping to the default marker happens only when the profile changes, not when the
             // same one is reapplied per stroke.
-            if (isNewProfile && profile.DefaultTime != MarkerType.None)
+            if (isNewProfile && profile.DefaultTime != MarkerType.Other)
             {
                 _animationController.GoToMarker(profile.DefaultTime);
             }
@@ -116,7 +116,7 @@ namespace PuttVis3D
             // it, so user camera moves survive otherwise.
             if (isNewProfile || profile.ResetViewForEachStroke)
             {
-                if (profile.ViewDirection == CameraView.Custom)
+                if (profile.ViewDirection == ViewFrom.Unknown)
                 {
                     _mainScene.CameraController.SetView(new SphericalCoordinates(profile.DistanceFromOrigin, profile.HorizontalAngle, profile.VerticalAngle),
                         new Vector3(profile.ViewCenterPointX, profile.ViewCenterPointY, profile.ViewCenterPointZ), profile.PatchIfLeftHanded);

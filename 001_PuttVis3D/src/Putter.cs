@@ -31,7 +31,7 @@ namespace PuttVis3D
         /// <summary>
         /// Used for negative lie angles to mirror the shaft to the other side.
         /// </summary>
-        private static readonly Quaternion RotateZ180 = new Quaternion(new Radian((float)Math.PI), Vector3.UNIT_Z);
+        private static readonly Quaternion RotateZ180 = new Quaternion(new Radian((float)System.Math.PI), Vector3.UNIT_Z);
         private PutterModel _putterModel;
         #endregion
 

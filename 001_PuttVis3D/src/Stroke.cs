@@ -152,7 +152,7 @@ namespace PuttVis3D
             {
                 if (sample.Time > length)
                     length = sample.Time;
-                if (sample.Marker != MarkerType.None)
+                if (sample.Marker != MarkerType.Other)
                     _markerToSample.Add(sample.Marker, sample);
             }
 

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace PuttVis3D.Data
 {
@@ -16,13 +19,24 @@ namespace PuttVis3D.Data
 
         public Favorite(string name, PuttLabXmlFile content)
         {
-            this.Name = name;
-            this.Content = content;
+            this.Name = ReplaceInvalidFileNameCharacters(name);
+            this.Content = content.Clone();
         }
 
         public string Name { get; set; }
 
         public PuttLabXmlFile Content { get; set; }
+
+        static readonly IEnumerable<char> invalidFileNameChars_ = Path.GetInvalidFileNameChars();
+
+        static string ReplaceInvalidFileNameCharacters(string fileName, char replacement = '_')
+        {
+            return new string(
+                fileName.Select(
+                    character => invalidFileNameChars_.Contains(character) ? replacement : character)
+                    .ToArray()
+            );
+        }
 
         public override int GetHashCode() 
         { 

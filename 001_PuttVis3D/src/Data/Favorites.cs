@@ -73,27 +73,4 @@ namespace PuttVis3D.Data
 			return !AllFavorites.Any(fav => fav.Name.ToLowerInvariant() == favoriteNameLower);
 		}
 	}
-
-	public class Favorite
-	{
-		public string Name { get; private set; }
-		public PuttLabXmlFile Content { get; private set; }
-
-		public Favorite(string name, PuttLabXmlFile content)
-		{
-			Name = ReplaceInvalidFileNameCharacters(name);
-			Content = content.Clone();
-		}
-		
-		static readonly IEnumerable<char> invalidFileNameChars_ = Path.GetInvalidFileNameChars();
-
-		static string ReplaceInvalidFileNameCharacters(string fileName, char replacement = '_')
-		{
-			return new string(
-				fileName.Select(
-					character => invalidFileNameChars_.Contains(character) ? replacement : character)
-					.ToArray()
-			);
-		}
-	}
 }

@@ -3,8 +3,9 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Drawing;
+using PuttVis3D.Data;
 
-namespace PuttVis3D.Data
+namespace PuttVis3D
 {
 	public class Persistence : IDisposable
 	{

@@ -2,8 +2,11 @@ using System.Xml.Serialization;
 
 namespace PuttVis3D.Data
 {
-	public class PutterModel
+	public partial class PutterModel
 	{
+		/// <summary>
+		/// Key stored in settings; Run looks the model up by this value.
+		/// </summary>
 		[XmlIgnore]
 		public string FolderName { get; set; }
 

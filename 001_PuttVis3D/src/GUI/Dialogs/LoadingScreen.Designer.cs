@@ -1,6 +1,6 @@
 namespace PuttVis3D.GUI.Dialogs
 {
-    partial class LoadingScreen
+    partial class LoadingScreenForm
     {
         /// <summary>
         /// Required designer variable.

@@ -115,7 +115,7 @@ namespace PuttVis3D
                 );
 
             _bottom = new Bottom(_sceneMgr,
-                                 bottomZOrder: (byte)ZOrder.Grid,
+                                 gridZOrder: (byte)ZOrder.Grid,
                                  grassZOrder: (byte)ZOrder.Grass,
                                  yAxisZOrder: (byte)ZOrder.YAxis,
                                  xAxisZOrder: (byte)ZOrder.XAxis,
@@ -135,7 +135,7 @@ namespace PuttVis3D
             AnimationController1.AddAnimableObject(_golfBall);
             _golfBall2 = new GolfBall(_sceneMgr, true);
             AnimationController2.AddAnimableObject(_golfBall2);
-            _faceAnglePlanes = new FaceAnglePlanes(_sceneMgr,faceAnglePlaneZOrder: (byte)ZOrder.FaceAnglePlane);
+            _faceAnglePlanes = new FaceAnglePlanes(_sceneMgr,renderQueue: (byte)ZOrder.FaceAnglePlane);
             AnimationController1.AddAnimableObject(_faceAnglePlanes);
             _movementPath = new MovementPath(_sceneMgr, false);
             AnimationController1.AddAnimableObject(_movementPath);

@@ -54,8 +54,9 @@ namespace PuttVis3D
 
             var loadingScreen = new LoadingScreen();
 
-            // Must run before any WPF window is created so the app resources exist.
-            DefineWpfApplicationResource();
+            // Must run before any WPF window is created so the app resources exist; where WPF is
+            // missing (Mono) the start goes on without it.
+            try { DefineWpfApplicationResource(); } catch (System.IO.FileNotFoundException) { }
 
             var putterModelLoader = new PutterModelLoader();
             // At least one model is required; the selected model falls back to the first below.

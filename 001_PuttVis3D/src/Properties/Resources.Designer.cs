@@ -135,6 +135,20 @@ namespace PuttVis3D.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap logo {
+            get {
+                object obj = ResourceManager.GetObject("logo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Icon SAMlogo {
+            get {
+                object obj = ResourceManager.GetObject("SAMlogo", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap mail48x32 {
             get {
                 object obj = ResourceManager.GetObject("mail48x32", resourceCulture);

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Xml.Serialization;
 
 namespace PuttVis3D.Data.Persistence
 {
@@ -24,6 +25,23 @@ namespace PuttVis3D.Data.Persistence
             {
                 Write(writer);
             }
+        }
+
+        /// <summary>
+        /// Reads an XmlSerializer document of this type and takes over its public fields.
+        /// </summary>
+        public void ReadFromStream(Stream stream)
+        {
+            var read = new XmlSerializer(typeof(FavoritesFileType)).Deserialize(stream);
+            foreach (var field in typeof(FavoritesFileType).GetFields())
+            {
+                field.SetValue(this, field.GetValue(read));
+            }
+        }
+
+        public void Write(Stream stream)
+        {
+            new XmlSerializer(typeof(FavoritesFileType)).Serialize(stream, this);
         }
     }
 }

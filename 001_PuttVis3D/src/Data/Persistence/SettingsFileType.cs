@@ -1,5 +1,7 @@
 using Mogre;
 using System.Drawing;
+using System.IO;
+using System.Xml.Serialization;
 using System.Windows.Forms;
 
 namespace PuttVis3D.Data.Persistence
@@ -52,5 +54,20 @@ namespace PuttVis3D.Data.Persistence
         public int HideDataWhenSpeedBelow;
 
         public SettingsFileType() { }
+
+        /// <summary>
+        /// Reads an XmlSerializer document of this type and takes over its public fields.
+        /// </summary>
+        public void ReadFromFile(string fileName)
+        {
+            using (var stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+            {
+                var read = new XmlSerializer(typeof(SettingsFileType)).Deserialize(stream);
+                foreach (var field in typeof(SettingsFileType).GetFields())
+                {
+                    field.SetValue(this, field.GetValue(read));
+                }
+            }
+        }
     }
 }

@@ -56,8 +56,8 @@ namespace PuttVis3D.GUI.Dialogs
                     form_.Dispose();
                 });
 
-            // Ends Dispatcher.Run so the splash thread can exit.
-            dispatcher_.BeginInvokeShutdown(DispatcherPriority.Normal);
+            // Ends Dispatcher.Run so the splash thread can exit (Mono has no BeginInvokeShutdown).
+            dispatcher_.BeginInvoke(DispatcherPriority.Normal, (Action)Dispatcher.ExitAllFrames);
         }
     }
 }

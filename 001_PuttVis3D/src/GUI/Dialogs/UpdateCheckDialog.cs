@@ -75,7 +75,7 @@ namespace PuttVis3D.GUI.Dialogs
             
             try
             {
-                PuttVis3D.Utils.UpdateCheck checkUpdate = new PuttVis3D.Utils.UpdateCheck("http://updates.example/updatecheck/3dputt_updatecheck.xml");
+                PuttVis3D.Utils.UpdateCheck checkUpdate = new PuttVis3D.Utils.UpdateCheck(System.Configuration.ConfigurationManager.AppSettings["UpdateCheckUrl"] ?? "http://updates.example/updatecheck/3dputt_updatecheck.xml");
 
                 string _newVersion = checkUpdate.LatestVersion;
 

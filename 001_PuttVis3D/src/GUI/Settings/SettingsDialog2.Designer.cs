@@ -1,0 +1,95 @@
+namespace PuttVis3D.GUI.Settings
+{
+    partial class SettingsDialog2
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.groupBoxPutter = new System.Windows.Forms.GroupBox();
+            this.listBoxPutterModels = new System.Windows.Forms.ListBox();
+            this.buttonOK = new System.Windows.Forms.Button();
+            this.buttonCancel = new System.Windows.Forms.Button();
+            this.groupBoxPutter.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // groupBoxPutter
+            // 
+            this.groupBoxPutter.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+            this.groupBoxPutter.Controls.Add(this.listBoxPutterModels);
+            this.groupBoxPutter.Location = new System.Drawing.Point(12, 12);
+            this.groupBoxPutter.Name = "groupBoxPutter";
+            this.groupBoxPutter.Padding = new System.Windows.Forms.Padding(8);
+            this.groupBoxPutter.Size = new System.Drawing.Size(280, 160);
+            this.groupBoxPutter.TabIndex = 0;
+            this.groupBoxPutter.TabStop = false;
+            this.groupBoxPutter.Text = "Putter model";
+            // 
+            // listBoxPutterModels
+            // 
+            this.listBoxPutterModels.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listBoxPutterModels.IntegralHeight = false;
+            this.listBoxPutterModels.Name = "listBoxPutterModels";
+            this.listBoxPutterModels.TabIndex = 0;
+            this.listBoxPutterModels.SelectedIndexChanged += new System.EventHandler(this.listBoxPutterModels_SelectedIndexChanged);
+            // 
+            // buttonOK
+            // 
+            this.buttonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.buttonOK.Enabled = false;
+            this.buttonOK.Location = new System.Drawing.Point(136, 182);
+            this.buttonOK.Name = "buttonOK";
+            this.buttonOK.Size = new System.Drawing.Size(75, 23);
+            this.buttonOK.TabIndex = 1;
+            this.buttonOK.Text = "OK";
+            this.buttonOK.UseVisualStyleBackColor = true;
+            // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonCancel.Location = new System.Drawing.Point(217, 182);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(75, 23);
+            this.buttonCancel.TabIndex = 2;
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.UseVisualStyleBackColor = true;
+            // 
+            // SettingsDialog2
+            // 
+            this.AcceptButton = this.buttonOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.buttonCancel;
+            this.ClientSize = new System.Drawing.Size(304, 217);
+            this.Controls.Add(this.groupBoxPutter);
+            this.Controls.Add(this.buttonOK);
+            this.Controls.Add(this.buttonCancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "SettingsDialog2";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Settings";
+            this.groupBoxPutter.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.GroupBox groupBoxPutter;
+        private System.Windows.Forms.ListBox listBoxPutterModels;
+        private System.Windows.Forms.Button buttonOK;
+        private System.Windows.Forms.Button buttonCancel;
+    }
+}

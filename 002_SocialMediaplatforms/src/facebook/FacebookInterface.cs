@@ -37,12 +37,15 @@ namespace SocialMedia.platforms.facebook
             /// </summary>
             /// <param name="userData"></param>
             FacebookInterface.userData = userData;
-            // The login popup is disposed before the posting window opens. LoggedIn runs while the
-            // login dialog is still inside ShowDialog, so the posting dialog is shown from within
-            // that call.
-            LoginPopup.Dispose();
+            // The login popup is closed before the posting window opens and disposed after it
+            // (under Mono a dialog disposed inside its own handler makes the next dialog return at
+            // once). LoggedIn runs while the login dialog is still inside ShowDialog, so the
+            // posting dialog is shown from within that call.
+            var popup = LoginPopup;
+            popup.Close();
             LoginPopup = null;
             post();
+            popup.Dispose();
         }
 
         public static void signOut()
@@ -102,10 +105,9 @@ namespace SocialMedia.platforms.facebook
                 IFormatter formatter = new BinaryFormatter(); //Read from file
                 formatter.Binder = new FacebookUserDataBinder();
                 // If the file is missing, unreadable or corrupt, this throws and the caller falls
-                // back to Login. The stream stays open when Deserialize throws.
-                Stream stream = new FileStream(Share.ShareFolderPath + "UserData_facebook.bin", FileMode.Open, FileAccess.Read, FileShare.Read);
-                userData = (FacebookUserData)formatter.Deserialize(stream);
-                stream.Close();
+                // back to Login. The stream is closed either way, so the login can write the file.
+                using (Stream stream = new FileStream(Share.ShareFolderPath + "UserData_facebook.bin", FileMode.Open, FileAccess.Read, FileShare.Read))
+                    userData = (FacebookUserData)formatter.Deserialize(stream);
                 // Any file that deserializes counts as valid. The access token is not checked
                 // here.
                 return true;

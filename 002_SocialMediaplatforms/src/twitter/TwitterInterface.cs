@@ -26,7 +26,8 @@ namespace SocialMedia.platforms.twitter
         /// created; the saved file is removed so the next post asks for sign-in again.
         /// </summary>
         public static void signOut(){
-            PostPopup.Dispose();
+            // Closed, not disposed, before the next dialog opens (see LoggedIn); Post disposes it.
+            PostPopup.Close();
             System.IO.File.Delete(Share.ShareFolderPath+"UserData_twitter.bin");
             userData = null;
             LoginPopup = new TwitterLoginPopup();
@@ -36,8 +37,12 @@ namespace SocialMedia.platforms.twitter
         internal static void LoggedIn(TwitterUserData userData)
         {
             TwitterInterface.userData = userData;
-            LoginPopup.Dispose();
+            // Under Mono a dialog disposed inside its own handler makes the next dialog return at
+            // once, so the login popup is only closed until posting is done.
+            var popup = LoginPopup;
+            popup.Close();
             Post();
+            popup.Dispose();
         }
 
         //Initiate the auth process
@@ -66,13 +71,13 @@ namespace SocialMedia.platforms.twitter
             {
                 System.Runtime.Serialization.IFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 formatter.Binder = new UserDataBinder();
-                System.IO.Stream stream = new System.IO.FileStream(Share.ShareFolderPath+"UserData_twitter.bin",
-                                              System.IO.FileMode.Open, System.IO.FileAccess.Read,
-                                              System.IO.FileShare.Read);
-                // The binder rejects any stored type other than TwitterUserData, throwing a
+                // The stream is closed either way, so the login can write the file again. The binder
+                // rejects any stored type other than TwitterUserData, throwing a
                 // SerializationException that the catch turns into false.
-                userData = (TwitterUserData)formatter.Deserialize(stream);
-                stream.Close();
+                using (System.IO.Stream stream = new System.IO.FileStream(Share.ShareFolderPath+"UserData_twitter.bin",
+                                              System.IO.FileMode.Open, System.IO.FileAccess.Read,
+                                              System.IO.FileShare.Read))
+                    userData = (TwitterUserData)formatter.Deserialize(stream);
                 return true;
             }
             catch (Exception e)
@@ -84,8 +89,8 @@ namespace SocialMedia.platforms.twitter
         //post
         private static void Post()
         {
-            PostPopup = new TwitterPostPopup(picture);
-            PostPopup.ShowDialog();
+            using (PostPopup = new TwitterPostPopup(picture))
+                PostPopup.ShowDialog();
         }
 
         //only allows the stored user data type to be read back

@@ -20,7 +20,7 @@ namespace PuttVis3D.Data
         public Favorite(string name, PuttLabXmlFile content)
         {
             this.Name = ReplaceInvalidFileNameCharacters(name);
-            this.Content = content.Clone();
+            this.Content = content;
         }
 
         public string Name { get; set; }

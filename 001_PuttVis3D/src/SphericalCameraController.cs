@@ -16,7 +16,9 @@ namespace PuttVis3D
     public class SphericalCameraController : IFrameListener
     {
         /// <summary>
-        /// Where the camera is, or is heading to while a transition runs.
+        /// Where the camera is now; setting it ends a running transition there. MainWindow's
+        /// LoadFirstStroke mirrors this after a profile has started gliding to its view (already
+        /// patched for the new hand), so mirroring the target instead would undo the patch.
         /// </summary>
         public class CameraState
         {
@@ -64,7 +66,6 @@ namespace PuttVis3D
         private CombinedTransition<BaseTransition> _transition;
         private SphericalCoordinateTransition _coordinateTransition;
         private Vector3Transition _centerTransition;
-        private CameraState _transitionEnd;
 
         private Stroke _currentStroke;
 
@@ -96,7 +97,7 @@ namespace PuttVis3D
         {
             get
             {
-                return _transitionEnd ?? new CameraState { SphericalCoordinates = _coordinates, CenterOfSphere = _center };
+                return new CameraState { SphericalCoordinates = _coordinates, CenterOfSphere = _center };
             }
             set
             {
@@ -222,12 +223,14 @@ namespace PuttVis3D
                 case ViewFrom.Top:
                     // Player at the bottom of the screen, hole to the left.
                     return new SphericalCoordinates(distance, -HalfPi, HalfPi);
+                // As MainWindow's view buttons lie round the top view: ToToe ("side view (front)")
+                // from the toe side across from the player, ToHeel ("back") from behind the player.
                 case ViewFrom.ToHeel:
-                    return new SphericalCoordinates(distance, HalfPi, SideViewElevation);
+                    return new SphericalCoordinates(distance, -HalfPi, SideViewElevation);
                 case ViewFrom.FromHole:
                     return new SphericalCoordinates(distance, 2 * HalfPi, SideViewElevation);
                 case ViewFrom.ToToe:
-                    return new SphericalCoordinates(distance, -HalfPi, SideViewElevation);
+                    return new SphericalCoordinates(distance, HalfPi, SideViewElevation);
                 case ViewFrom.ToHole:
                     return new SphericalCoordinates(distance, 0f, SideViewElevation);
                 case ViewFrom.AlongSwingPlane:
@@ -281,7 +284,6 @@ namespace PuttVis3D
             _coordinateTransition = new SphericalCoordinateTransition(TransitionDuration, _coordinates, end);
             _centerTransition = new Vector3Transition(TransitionDuration, _center, target.CenterOfSphere);
             _transition = new CombinedTransition<BaseTransition>(TransitionDuration, _coordinateTransition, _centerTransition);
-            _transitionEnd = new CameraState { SphericalCoordinates = end, CenterOfSphere = target.CenterOfSphere };
         }
 
         /// <summary>
@@ -292,7 +294,6 @@ namespace PuttVis3D
             _transition = null;
             _coordinateTransition = null;
             _centerTransition = null;
-            _transitionEnd = null;
         }
 
         private void ApplyMove(MovementDirection direction, float amount)

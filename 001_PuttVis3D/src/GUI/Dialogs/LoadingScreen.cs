@@ -18,6 +18,11 @@ namespace PuttVis3D.GUI.Dialogs
 
             threadInitDone_ = new ManualResetEvent(false);
 
+            // Mono posts every WindowsFormsSynchronizationContext (WebClient events, await) through
+            // one control made by the first thread that uses the class: here the UI thread, not
+            // the splash thread that ends.
+            new System.Windows.Forms.WindowsFormsSynchronizationContext().Dispose();
+
             // The form needs its own STA thread with a running dispatcher so the splash stays
             // responsive while the main thread is busy starting up.
             windowThread_ = new Thread(() =>

@@ -334,7 +334,7 @@ namespace PuttVis3D
                 }
                 renderPanel.MouseWheel -= renderPanel_MouseWheel;
                 _scene.AnimationController1.AnimationProgressChanged -= AnimationController1_AnimationProgressChanged;
-                _scene.AnimationController1.PlayChanged += AnimationController1_PlayChanged;
+                _scene.AnimationController1.PlayChanged -= AnimationController1_PlayChanged;
                 _bindingsEnabled = false;
             }
         }

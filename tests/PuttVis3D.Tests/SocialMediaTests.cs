@@ -153,14 +153,14 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
     }
 
     // Shares with no saved sign-in: types a code in the login popup, then runs inPost in the post popup.
-    void SignIn(string site, byte[] picture, Action<Form> inPost)
+    void SignIn(string site, byte[] picture, Action<Form> inPost, Action share = null)
     {
         When(site + "LoginPopup", login => {
             When(site + "PostPopup", inPost);
             Type(login, site == "Twitter" ? "textBox_pin" : "textBox_code", "4711");
             Click(login, "button_send");
         });
-        Share(site, picture);
+        (share ?? (() => Share(site, picture)))();
         Check();
     }
 
@@ -222,6 +222,18 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
         Share(site, Jpeg());
         Check();
         Assert.True(asked);
+    }
+
+    // The screenshot dialog's buttons hand the chosen picture (here the 3D view) to the site as a JPEG.
+    [Theory, InlineData("Twitter"), InlineData("Facebook")]
+    public void ScreenshotDialogSharesTheChosenPictureAsJpeg(string site)
+    {
+        using (var window = new Bitmap(120, 90))
+        using (var view = new Bitmap(100, 60))
+        using (var dialog = new GUI.Dialogs.SaveScreenshotDlg(window, view, true, 75, env.Root, env.Root))
+            SignIn(site, null, post => Send(site, post, "from the dialog"), () => Harness.Call(dialog, "button" + site + "_Click", dialog, EventArgs.Empty));
+        using (var stored = Image.FromFile(Stored(site, "*.jpg").Single()))
+            Assert.Equal(new Size(100, 60), stored.Size);
     }
 
     // Twitter asks to sign in again at once, Facebook at the next post.
@@ -313,6 +325,21 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
         Assert.Equal(new[] { first, second }, Rows());
         Until(() => Done(first) && Done(second));
         Assert.Equal(2, Stored("youtube", "*.video").Length);
+    }
+
+    // MainWindow moves or deletes the recording once the dialog closes: the upload keeps a copy.
+    [Fact]
+    public void RecordingDialogUploadsACopyThatOutlivesTheTempFile()
+    {
+        string video = Video("recording.wmv", 5000);
+        var content = File.ReadAllBytes(video);
+        using (var dialog = new GUI.Dialogs.FinalizeScreenCapture(video, env.Root))
+            Harness.Call(dialog, "buttonYouTube_Click", dialog, EventArgs.Empty);
+        File.Delete(video);
+        Click(Application.OpenForms.OfType<YoutubePostPopup>().Single(), "button_upload");
+        var row = Rows().Last();
+        Until(() => Done(row));
+        Assert.Equal(content, File.ReadAllBytes(Stored("youtube", "*.video").Single()));
     }
 
     [Fact]

@@ -21,6 +21,7 @@ namespace PuttVis3D.GUI.Dialogs
             this.flowLayoutPanelButtons = new System.Windows.Forms.FlowLayoutPanel();
             this.buttonDiscard = new System.Windows.Forms.Button();
             this.buttonSave = new System.Windows.Forms.Button();
+            this.buttonYouTube = new System.Windows.Forms.Button();
             this.flowLayoutPanelButtons.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -52,6 +53,7 @@ namespace PuttVis3D.GUI.Dialogs
             // 
             this.flowLayoutPanelButtons.Controls.Add(this.buttonDiscard);
             this.flowLayoutPanelButtons.Controls.Add(this.buttonSave);
+            this.flowLayoutPanelButtons.Controls.Add(this.buttonYouTube);
             this.flowLayoutPanelButtons.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
             this.flowLayoutPanelButtons.Location = new System.Drawing.Point(12, 72);
             this.flowLayoutPanelButtons.Name = "flowLayoutPanelButtons";
@@ -75,6 +77,15 @@ namespace PuttVis3D.GUI.Dialogs
             this.buttonSave.Text = "Save";
             this.buttonSave.UseVisualStyleBackColor = true;
             this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+            // 
+            // buttonYouTube
+            // 
+            this.buttonYouTube.Name = "buttonYouTube";
+            this.buttonYouTube.Size = new System.Drawing.Size(90, 28);
+            this.buttonYouTube.TabIndex = 2;
+            this.buttonYouTube.Text = "YouTube...";
+            this.buttonYouTube.UseVisualStyleBackColor = true;
+            this.buttonYouTube.Click += new System.EventHandler(this.buttonYouTube_Click);
             // 
             // FinalizeScreenCapture
             // 
@@ -106,5 +117,6 @@ namespace PuttVis3D.GUI.Dialogs
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelButtons;
         private System.Windows.Forms.Button buttonDiscard;
         private System.Windows.Forms.Button buttonSave;
+        private System.Windows.Forms.Button buttonYouTube;
     }
 }

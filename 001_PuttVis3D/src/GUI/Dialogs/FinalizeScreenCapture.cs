@@ -13,10 +13,12 @@ namespace PuttVis3D.GUI.Dialogs
     {
         private readonly string extension_;
         private readonly string defaultFolder_;
+        private readonly string tempFilePath_;
 
         public FinalizeScreenCapture(string tempFilePath, string defaultFolder)
         {
             InitializeComponent();
+            tempFilePath_ = tempFilePath;
             extension_ = Path.GetExtension(tempFilePath);
             defaultFolder_ = defaultFolder ?? "";
             var tempFile = new FileInfo(tempFilePath);
@@ -42,6 +44,17 @@ namespace PuttVis3D.GUI.Dialogs
                     textBoxFileName.Text = dlg.FileName;
                 }
             }
+        }
+
+        /// <summary>
+        /// Uploads a copy of the recording, since the caller moves or deletes the temp file when
+        /// this dialog closes.
+        /// </summary>
+        private void buttonYouTube_Click(object sender, EventArgs e)
+        {
+            var copy = Path.Combine(Path.GetDirectoryName(tempFilePath_), "upload " + Guid.NewGuid() + extension_);
+            File.Copy(tempFilePath_, copy);
+            SocialMedia.platforms.youtube.YouTubeInterface.start(copy, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "client_secrets.json"));
         }
 
         private void buttonSave_Click(object sender, EventArgs e)

@@ -30,6 +30,8 @@ namespace PuttVis3D.GUI.Dialogs
             this.flowLayoutPanelButtons = new System.Windows.Forms.FlowLayoutPanel();
             this.buttonCancel = new System.Windows.Forms.Button();
             this.buttonSave = new System.Windows.Forms.Button();
+            this.buttonTwitter = new System.Windows.Forms.Button();
+            this.buttonFacebook = new System.Windows.Forms.Button();
             this.groupBoxPicture.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPreview)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarQuality)).BeginInit();
@@ -143,6 +145,8 @@ namespace PuttVis3D.GUI.Dialogs
             // 
             this.flowLayoutPanelButtons.Controls.Add(this.buttonCancel);
             this.flowLayoutPanelButtons.Controls.Add(this.buttonSave);
+            this.flowLayoutPanelButtons.Controls.Add(this.buttonTwitter);
+            this.flowLayoutPanelButtons.Controls.Add(this.buttonFacebook);
             this.flowLayoutPanelButtons.FlowDirection = System.Windows.Forms.FlowDirection.RightToLeft;
             this.flowLayoutPanelButtons.Location = new System.Drawing.Point(12, 378);
             this.flowLayoutPanelButtons.Name = "flowLayoutPanelButtons";
@@ -166,6 +170,24 @@ namespace PuttVis3D.GUI.Dialogs
             this.buttonSave.Text = "Save";
             this.buttonSave.UseVisualStyleBackColor = true;
             this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
+            // 
+            // buttonTwitter
+            // 
+            this.buttonTwitter.Image = global::PuttVis3D.Properties.Resources.twitter_32;
+            this.buttonTwitter.Name = "buttonTwitter";
+            this.buttonTwitter.Size = new System.Drawing.Size(40, 28);
+            this.buttonTwitter.TabIndex = 2;
+            this.buttonTwitter.UseVisualStyleBackColor = true;
+            this.buttonTwitter.Click += new System.EventHandler(this.buttonTwitter_Click);
+            // 
+            // buttonFacebook
+            // 
+            this.buttonFacebook.Image = global::PuttVis3D.Properties.Resources.fb_32;
+            this.buttonFacebook.Name = "buttonFacebook";
+            this.buttonFacebook.Size = new System.Drawing.Size(40, 28);
+            this.buttonFacebook.TabIndex = 3;
+            this.buttonFacebook.UseVisualStyleBackColor = true;
+            this.buttonFacebook.Click += new System.EventHandler(this.buttonFacebook_Click);
             // 
             // SaveScreenshotDlg
             // 
@@ -217,5 +239,7 @@ namespace PuttVis3D.GUI.Dialogs
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelButtons;
         private System.Windows.Forms.Button buttonCancel;
         private System.Windows.Forms.Button buttonSave;
+        private System.Windows.Forms.Button buttonTwitter;
+        private System.Windows.Forms.Button buttonFacebook;
     }
 }

@@ -73,11 +73,9 @@ namespace PuttVis3D.GUI.Dialogs
                     return;
                 }
                 Directory.CreateDirectory(OutputFolder);
-                var jpegCodec = ImageCodecInfo.GetImageEncoders().First(codec => codec.FormatID == ImageFormat.Jpeg.Guid);
-                using (var parameters = new EncoderParameters(1))
+                using (var file = File.Create(path))
                 {
-                    parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)trackBarQuality.Value);
-                    Picture.Save(path, jpegCodec, parameters);
+                    SaveJpeg(file);
                 }
                 DialogResult = DialogResult.OK;
             }
@@ -86,6 +84,38 @@ namespace PuttVis3D.GUI.Dialogs
                 MessageBox.Show(this, "Screenshot could not be saved.\nError:\n" + ex.Message, "File save error",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Writes the chosen picture as a JPEG of the chosen quality.
+        /// </summary>
+        private void SaveJpeg(Stream stream)
+        {
+            var jpegCodec = ImageCodecInfo.GetImageEncoders().First(codec => codec.FormatID == ImageFormat.Jpeg.Guid);
+            using (var parameters = new EncoderParameters(1))
+            {
+                parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)trackBarQuality.Value);
+                Picture.Save(stream, jpegCodec, parameters);
+            }
+        }
+
+        private byte[] PictureAsJpeg()
+        {
+            using (var stream = new MemoryStream())
+            {
+                SaveJpeg(stream);
+                return stream.ToArray();
+            }
+        }
+
+        private void buttonFacebook_Click(object sender, EventArgs e)
+        {
+            SocialMedia.platforms.facebook.FacebookInterface.post(PictureAsJpeg());
+        }
+
+        private void buttonTwitter_Click(object sender, EventArgs e)
+        {
+            SocialMedia.platforms.twitter.TwitterInterface.post(PictureAsJpeg());
         }
 
         private void SaveScreenshotDlg_FormClosed(object sender, FormClosedEventArgs e)

@@ -1,6 +1,6 @@
 // A stand-in for Microsoft Expression Encoder 4's live screen capture (Microsoft.Expression.Encoder.Live),
 // for running on Linux. From StartEncoding to StopEncoding a LiveJob copies the active source's screen
-// rectangle (Graphics.CopyFromScreen; parts off the screen stay black) at its frame rate and writes
+// rectangle (XGetImage on X11, else Graphics.CopyFromScreen; parts off the screen stay black) at its frame rate and writes
 // each FileArchivePublishFormat path as a zip archive: one JPEG per frame, named by its frame number
 // ("000000.jpg", "000001.jpg", ...; a missing number is a dropped frame), scaled to the first video
 // stream's size when OutputFormat has one, else the rectangle's size, with the mouse cursor drawn as
@@ -14,6 +14,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Expression.Encoder.Devices;
@@ -73,6 +74,7 @@ namespace Microsoft.Expression.Encoder.Live
         private List<ZipArchive> archives_;
         private Exception error_;
         private Rectangle screen_;
+        private IntPtr x11_;
 
         public List<LiveDeviceSource> DeviceSources { get; } = new List<LiveDeviceSource>();
         public List<FileArchivePublishFormat> PublishFormats { get; } = new List<FileArchivePublishFormat>();
@@ -142,6 +144,7 @@ namespace Microsoft.Expression.Encoder.Live
             long lastFrame = -1;
             try
             {
+                x11_ = Environment.OSVersion.Platform == PlatformID.Unix && IntPtr.Size == 8 ? XOpenDisplay(IntPtr.Zero) : IntPtr.Zero;
                 int waitMs;
                 do
                 {
@@ -160,6 +163,14 @@ namespace Microsoft.Expression.Encoder.Live
             catch (Exception ex)
             {
                 error_ = ex;
+            }
+            finally
+            {
+                if (x11_ != IntPtr.Zero)
+                {
+                    XCloseDisplay(x11_);
+                    x11_ = IntPtr.Zero;
+                }
             }
         }
 
@@ -208,17 +219,65 @@ namespace Microsoft.Expression.Encoder.Live
         /// </summary>
         private Bitmap CaptureArea(Rectangle area)
         {
-            var picture = new Bitmap(area.Width, area.Height, PixelFormat.Format24bppRgb);
+            var picture = new Bitmap(area.Width, area.Height, PixelFormat.Format32bppRgb);
             var visible = Rectangle.Intersect(area, screen_);
+            var offset = new Point(visible.X - area.X, visible.Y - area.Y);
             using (var g = Graphics.FromImage(picture))
             {
                 g.Clear(Color.Black);
-                if (!visible.IsEmpty)
+                if (!visible.IsEmpty && !CopyFromX11(picture, visible, offset))
                 {
-                    g.CopyFromScreen(visible.Location, new Point(visible.X - area.X, visible.Y - area.Y), visible.Size);
+                    g.CopyFromScreen(visible.Location, offset, visible.Size);
                 }
             }
             return picture;
+        }
+
+        [DllImport("libX11")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libX11")] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11")] static extern IntPtr XGetImage(IntPtr display, IntPtr drawable, int x, int y, uint width, uint height, UIntPtr planeMask, int format);
+        [DllImport("libX11")] static extern int XDestroyImage(IntPtr image);
+
+        /// <summary>
+        /// Mono's CopyFromScreen reads X11 pixel by pixel (about half a second a frame), so the
+        /// visible part is read in one XGetImage on the capture thread's own display connection
+        /// when it has 32 bits a pixel; false leaves it to CopyFromScreen.
+        /// </summary>
+        private bool CopyFromX11(Bitmap picture, Rectangle visible, Point offset)
+        {
+            if (x11_ == IntPtr.Zero)
+            {
+                return false;
+            }
+            var image = XGetImage(x11_, XDefaultRootWindow(x11_), visible.X, visible.Y, (uint)visible.Width, (uint)visible.Height, new UIntPtr(~0ul), 2 /* ZPixmap */);
+            if (image == IntPtr.Zero)
+            {
+                return false;
+            }
+            try
+            {
+                // XImage: data at byte 16, bytes_per_line at 44, bits_per_pixel at 48 (64-bit).
+                if (Marshal.ReadInt32(image, 48) != 32)
+                {
+                    return false;
+                }
+                IntPtr data = Marshal.ReadIntPtr(image, 16);
+                int stride = Marshal.ReadInt32(image, 44);
+                var row = new byte[visible.Width * 4];
+                var bits = picture.LockBits(new Rectangle(offset, visible.Size), ImageLockMode.WriteOnly, PixelFormat.Format32bppRgb);
+                for (int y = 0; y < visible.Height; y++)
+                {
+                    Marshal.Copy(data + y * stride, row, 0, row.Length);
+                    Marshal.Copy(row, 0, bits.Scan0 + y * bits.Stride, row.Length);
+                }
+                picture.UnlockBits(bits);
+                return true;
+            }
+            finally
+            {
+                XDestroyImage(image);
+            }
         }
 
         /// <summary>An arrow with its tip at the pointer: 16 screen pixels high, 32 when large.</summary>

@@ -29,6 +29,9 @@ namespace PuttVis3D.Tests
             using (var persistence = new Persistence())
             {
                 persistence.SettingsFile.LastUpdateCheckDays = (DateTime.UtcNow - new DateTime(1970, 1, 1)).Days;
+                // On the screen whole, so screenshots and recordings of it can be taken.
+                persistence.SettingsFile.WindowLocation = new System.Drawing.Point(0, 0);
+                persistence.SettingsFile.WindowSize = new System.Drawing.Size(1200, 900);
                 change?.Invoke(persistence.SettingsFile);
             }
         }
@@ -44,13 +47,13 @@ namespace PuttVis3D.Tests
                 WriteSettings();
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             Exception failure = null;
+            IEnumerator<object> stepper = null;
             var loadingScreen = new LoadingScreen();
             var putterModelLoader = new PutterModelLoader();
             using (var persistence = new Persistence())
             {
                 var mainWindow = new MainWindow(persistence.SettingsFile, new Favorites());
                 var end = DateTime.Now.AddMinutes(1);
-                IEnumerator<object> stepper = null;
                 var timer = new Timer { Interval = 20 };
                 timer.Tick += (s, e) =>
                 {
@@ -67,12 +70,18 @@ namespace PuttVis3D.Tests
                         }
                     }
                     catch (Exception ex) { failure = ex; }
+                    // Mono closes forms still owned by the window (putt info, message boxes) in a way
+                    // that ends the message loop for every later window of the run.
+                    foreach (var form in mainWindow.OwnedForms)
+                        form.Owner = null;
                     mainWindow.Close();
                 };
                 mainWindow.Shown += (s, e) => timer.Start();
                 mainWindow.Run(putterModelLoader, loadingScreen);
                 timer.Dispose();
             }
+            if (stepper == null)
+                failure = failure ?? new Exception("The window's steps never ran");
             if (failure != null)
                 throw new Xunit.Sdk.XunitException("Step failed: " + failure);
         }

@@ -17,6 +17,8 @@ namespace PuttVis3D.GUI.Dialogs
         private int _updateDays;
 
         public bool skipFlag = false;
+        // The update check XML address: the UpdateCheckUrl setting of the program's .config (see stubs/UpdateServer).
+        internal static string UpdateCheckUrl = System.Configuration.ConfigurationManager.AppSettings["UpdateCheckUrl"] ?? "http://updates.example/updatecheck/3dputt_updatecheck.xml";
         private WebClient _webClient = new WebClient();
 
         // constructor:  lastUpdate (#days since last update), updateDays (last updates..), download path
@@ -75,7 +77,7 @@ namespace PuttVis3D.GUI.Dialogs
             
             try
             {
-                PuttVis3D.Utils.UpdateCheck checkUpdate = new PuttVis3D.Utils.UpdateCheck(System.Configuration.ConfigurationManager.AppSettings["UpdateCheckUrl"] ?? "http://updates.example/updatecheck/3dputt_updatecheck.xml");
+                PuttVis3D.Utils.UpdateCheck checkUpdate = new PuttVis3D.Utils.UpdateCheck(UpdateCheckUrl);
 
                 string _newVersion = checkUpdate.LatestVersion;
 

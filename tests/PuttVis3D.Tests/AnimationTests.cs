@@ -4,6 +4,7 @@ using Xunit;
 namespace PuttVis3D.Tests
 {
     /// <summary>Rules of playback: an AnimationController on Anna's stroke #2 (markers at 0.1, 0.4, 0.7, 0.9 s; 20 Hz).</summary>
+    [Collection("Program data")]
     public class AnimationTests
     {
         static Stroke Stroke() => PuttLabXmlFile.ParseFile(Harness.DataFile("Anna.xml")).ListOfStrokes[1];

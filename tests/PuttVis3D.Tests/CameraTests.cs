@@ -11,6 +11,7 @@ using static PuttVis3D.Tests.Harness;
 namespace PuttVis3D.Tests
 {
     /// <summary>Camera views, mouse and keys, and the scene check boxes (issue 4).</summary>
+    [Collection("Program data")]
     public class CameraTests
     {
         internal static MainScene Scene(MainWindow w) => Get<MainScene>(w, "_scene");

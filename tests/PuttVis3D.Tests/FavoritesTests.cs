@@ -9,6 +9,7 @@ using Xunit;
 
 namespace PuttVis3D.Tests
 {
+    [Collection("Program data")]
     public class FavoritesTests
     {
         static readonly string Folder = Path.Combine(PathManager.SharedProgramData.FullName, "Favorites");

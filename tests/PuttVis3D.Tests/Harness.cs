@@ -13,6 +13,35 @@ using Xunit;
 namespace PuttVis3D.Tests
 {
     /// <summary>
+    /// Every test class belongs to this collection: the program data folder (settings, favorites,
+    /// downloads) is moved aside before the first test and put back as it was after the last.
+    /// </summary>
+    [CollectionDefinition("Program data")]
+    public sealed class ProgramDataKept : ICollectionFixture<ProgramDataKept>, IDisposable
+    {
+        // PathManager's folder, named here since PathManager creates it on first use.
+        static readonly string Folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "GarriVex", "Example 3D-Putt");
+        readonly string aside = Folder + " (kept while testing)";
+        readonly bool parentExisted = Directory.Exists(Path.GetDirectoryName(Folder));
+
+        public ProgramDataKept()
+        {
+            if (Directory.Exists(Folder))
+                Directory.Move(Folder, aside);
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Folder))
+                Directory.Delete(Folder, true);
+            if (Directory.Exists(aside))
+                Directory.Move(aside, Folder);
+            else if (!parentExisted)
+                Directory.Delete(Path.GetDirectoryName(Folder), true);
+        }
+    }
+
+    /// <summary>
     /// Starts the main window the way Program.Main joins it (loading screen, putter models,
     /// settings.xml, favorites, Run with its render loop), runs a test's steps on the UI thread
     /// from inside the loop, then closes the window, which ends Run and saves settings.xml.

@@ -11,6 +11,7 @@ using static PuttVis3D.Tests.Harness;
 namespace PuttVis3D.Tests
 {
     /// <summary>Stroke files and playback through MainWindow; Anna's stroke #2 has markers at 0.1, 0.4, 0.7 (impact) and 0.9 s.</summary>
+    [Collection("Program data")]
     public class PlaybackTests
     {
         const Keys Ctrl_O = Keys.O | Keys.Control, Ctrl_Alt_O = Ctrl_O | Keys.Alt;

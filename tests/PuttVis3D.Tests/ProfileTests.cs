@@ -11,6 +11,7 @@ using static PuttVis3D.Tests.Harness;
 namespace PuttVis3D.Tests
 {
     /// <summary>View profiles from profiles/: listing, applying, switching, unloading (issue 5).</summary>
+    [Collection("Program data")]
     public class ProfileTests
     {
         const string Face = "Face angles from top", Shaft = "Shaft from behind";

@@ -17,6 +17,7 @@ using static PuttVis3D.Tests.Harness;
 namespace PuttVis3D.Tests
 {
     /// <summary>Screen recording through the record button; the stand-in LiveJob writes a zip of JPEG frames named by number.</summary>
+    [Collection("Program data")]
     public class RecordingTests
     {
         static readonly string Folder = Path.Combine(Path.GetTempPath(), "puttvis-recordings");
@@ -108,6 +109,7 @@ namespace PuttVis3D.Tests
         public void ViewportIsCapturedAt30FpsWhileButtonBlinksFollowsWindowAndSaveReplacesFile()
         {
             var target = Path.Combine(Folder, "viewport.wmv");
+            Directory.CreateDirectory(Folder);
             File.WriteAllText(target, "old");
             var viewport = Size.Empty;
             var clock = new Stopwatch();

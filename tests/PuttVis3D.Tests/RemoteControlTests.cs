@@ -9,6 +9,7 @@ using Xunit;
 
 namespace PuttVis3D.Tests
 {
+    [Collection("Program data")]
     public class RemoteControlTests
     {
         static readonly string Anna = File.ReadAllText(Harness.DataFile("Anna.xml")), Ben = File.ReadAllText(Harness.DataFile("Ben.xml"));

@@ -13,6 +13,7 @@ using static PuttVis3D.Tests.Harness;
 namespace PuttVis3D.Tests
 {
     /// <summary>Screenshot, putt info and help through MainWindow's buttons and keys.</summary>
+    [Collection("Program data")]
     public class ScreenshotTests
     {
         /// <summary>Answers each message box until disposed (Yes where it asks, else OK) and logs its text.</summary>

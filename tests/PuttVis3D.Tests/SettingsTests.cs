@@ -12,6 +12,7 @@ using Xunit;
 
 namespace PuttVis3D.Tests
 {
+    [Collection("Program data")]
     public class SettingsTests
     {
         [Fact]

@@ -56,6 +56,7 @@ public sealed class SocialMediaEnv : IDisposable
 }
 
 // Shares as a user does: popups are found among the open forms, filled and clicked.
+[Collection("Program data")]
 public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposable
 {
     readonly SocialMediaEnv env;

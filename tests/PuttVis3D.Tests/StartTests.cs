@@ -4,6 +4,7 @@ using Xunit;
 
 namespace PuttVis3D.Tests
 {
+    [Collection("Program data")]
     public class StartTests
     {
         [Fact]

@@ -14,6 +14,7 @@ using static PuttVis3D.Tests.RemoteControlTests;
 
 namespace PuttVis3D.Tests
 {
+    [Collection("Program data")]
     public class UpdateCheckTests
     {
         static readonly int Today = (DateTime.UtcNow - new DateTime(1970, 1, 1)).Days;

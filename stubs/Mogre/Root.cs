@@ -1,6 +1,7 @@
 // A stand-in for the Mogre (Ogre 3D) root, render system, render window and log, for running here:
 // the render systems come from the plugins file, StartRendering is the main loop (pumps WinForms
-// messages, raises FrameStarted about every 16 ms until QueueEndRendering); nothing is drawn.
+// messages, raises FrameStarted about every 16 ms until QueueEndRendering, with no frame after the
+// messages that queued the end); nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -79,6 +80,7 @@ namespace Mogre
             while (!_queuedEnd)
             {
                 Application.DoEvents();
+                if (_queuedEnd) break; // a closing window queued the end while its messages ran
                 var now = _clock.Elapsed;
                 float dt = _lastFrame.HasValue ? (float)(now - _lastFrame.Value).TotalSeconds : 0f;
                 _lastFrame = now;

@@ -185,6 +185,27 @@ namespace PuttVis3D.Tests
         }
 
         [Fact]
+        public void ClosingWhilePlayingAfterPuttInfoWasShownEndsTheLoopAndSavesSettings()
+        {
+            WriteSettings(s => s.ReplaySpeedInPercent = 100); // so that each frame changes the time label
+            Run(Steps, false);
+            Assert.Equal("1200", System.Xml.Linq.XDocument.Load(SettingsPath).Root.Element("WindowSize").Element("Width").Value);
+            IEnumerable<object> Steps()
+            {
+                Load("Anna.xml");
+                Click("buttonPuttInfo1");
+                yield return null;
+                Click("buttonPuttInfo1");
+                Click("playPause");
+                yield return null;
+                Assert.True(Ac().Play);
+                w.Close(); // as its close box does: the loop must end before the next frame
+                yield return null;
+                throw new Exception("The render loop went on after the window closed");
+            }
+        }
+
+        [Fact]
         public void CompareAlignsSecondStrokeAtImpactAndUnloadEndsIt()
         {
             Run(Steps);

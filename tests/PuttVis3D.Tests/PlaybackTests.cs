@@ -189,9 +189,10 @@ namespace PuttVis3D.Tests
         {
             WriteSettings(s => s.ReplaySpeedInPercent = 100); // so that each frame changes the time label
             Run(Steps, false);
-            Assert.Equal("1200", System.Xml.Linq.XDocument.Load(SettingsPath).Root.Element("WindowSize").Element("Width").Value);
+            Assert.Equal("1000", System.Xml.Linq.XDocument.Load(SettingsPath).Root.Element("WindowSize").Element("Width").Value);
             IEnumerable<object> Steps()
             {
+                w.Width = 1000;
                 Load("Anna.xml");
                 Click("buttonPuttInfo1");
                 yield return null;

@@ -36,6 +36,13 @@ namespace PuttVis3D
                 }
 
                 var processesWithSameName = System.Diagnostics.Process.GetProcessesByName(appProcessName);
+                // Mono lists every other program it hosts as "mono-sgen" or "mono": those whose
+                // command line runs this exe count as well.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    processesWithSameName = processesWithSameName.Concat(new[] { "mono-sgen", "mono" }.SelectMany(System.Diagnostics.Process.GetProcessesByName)
+                        .Where(p => System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0').Any(arg => System.IO.Path.GetFileNameWithoutExtension(arg) == appProcessName))).ToArray();
+                }
 
                 // refers to 'this' process as well, so "1" would mean it's the first start
                 if (processesWithSameName.Length > 1)

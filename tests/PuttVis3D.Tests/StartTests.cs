@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
 using System.Xml.Linq;
 using Xunit;
 
@@ -25,6 +28,44 @@ namespace PuttVis3D.Tests
             while (frames < 3)
                 yield return null;
             Assert.True(window.Visible);
+        }
+
+        /// <summary>Runs xdotool on the test's display, waiting at most a minute; answers its output's first line.</summary>
+        static string Xdotool(string args)
+        {
+            using (var xdotool = Process.Start(new ProcessStartInfo("timeout", "60 xdotool " + args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                var output = xdotool.StandardOutput.ReadToEnd();
+                xdotool.WaitForExit();
+                Assert.Equal(0, xdotool.ExitCode);
+                return output.Split('\n').First();
+            }
+        }
+
+        // Two starts of the exe in its folder, as a user does (under Mono both are "mono" processes).
+        [Fact]
+        public void SecondStartSaysTheProgramRunsAndStopsWhileTheFirstGoesOn()
+        {
+            Harness.WriteSettings();
+            Process Start() => Process.Start(new ProcessStartInfo("mono", "PuttVis3D.exe") { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
+            Process first = Start(), second = null;
+            try
+            {
+                Xdotool("search --sync --name \"^MITARIX 3D-Putt\"");
+                second = Start();
+                Xdotool("key --window " + Xdotool("search --sync --name \"^Info Message$\"") + " Return");
+                Assert.True(second.WaitForExit(20000));
+                Assert.Equal(0, second.ExitCode);
+                Assert.False(first.HasExited);
+            }
+            finally
+            {
+                foreach (var process in new[] { first, second }.Where(p => p != null && !p.HasExited))
+                {
+                    process.Kill();
+                    process.WaitForExit();
+                }
+            }
         }
     }
 }

@@ -189,6 +189,7 @@ namespace PuttVis3D.Tests
         {
             WriteSettings(s => s.ReplaySpeedInPercent = 100); // so that each frame changes the time label
             Run(Steps, false);
+            w.Dispose(); // Mono's close left it half disposed (its owned form's removal failed on the disposed image lists)
             Assert.Equal("1000", System.Xml.Linq.XDocument.Load(SettingsPath).Root.Element("WindowSize").Element("Width").Value);
             IEnumerable<object> Steps()
             {

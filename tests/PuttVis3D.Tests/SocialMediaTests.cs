@@ -237,6 +237,28 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
             Assert.Equal(new Size(100, 60), stored.Size);
     }
 
+    // Both shares from one shown screenshot dialog, in either order; the dialog still saves after them.
+    [Theory, InlineData("Facebook", "Twitter"), InlineData("Twitter", "Facebook")]
+    public void ScreenshotDialogSharesOnOneSiteThenTheOtherAndStillSaves(string first, string second)
+    {
+        using (var window = new Bitmap(120, 90))
+        using (var view = new Bitmap(100, 60))
+        using (var dialog = new GUI.Dialogs.SaveScreenshotDlg(window, view, true, 75, env.Root, env.Root))
+        {
+            When("SaveScreenshotDlg", d => {
+                foreach (var site in new[] { first, second })
+                    SignIn(site, null, post => Send(site, post, "from " + first), () => Click(d, "button" + site));
+                Type(d, "textBoxFileName", "shared");
+                Click(d, "buttonSave");
+            });
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+        }
+        Check();
+        Assert.Equal(new[] { "Upload Finish!", "Upload Finish!" }, said);
+        Assert.Equal(new[] { "from " + first, "from " + first }, new[] { first, second }.Select(site => File.ReadAllText(Stored(site, "*.txt").Single())));
+        Assert.True(File.Exists(Path.Combine(env.Root, "shared.jpg")));
+    }
+
     // Twitter asks to sign in again at once, Facebook at the next post.
     [Theory, InlineData("Twitter"), InlineData("Facebook")]
     public void SignOutDeletesSavedSignInAndAsksToSignInAgain(string site)

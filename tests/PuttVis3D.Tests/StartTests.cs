@@ -30,15 +30,13 @@ namespace PuttVis3D.Tests
             Assert.True(window.Visible);
         }
 
-        /// <summary>Runs xdotool on the test's display, waiting at most a minute; answers its output's first line.</summary>
-        static string Xdotool(string args)
+        /// <summary>Runs xdotool on the test's display, waiting at most a minute for it.</summary>
+        static void Xdotool(string args)
         {
-            using (var xdotool = Process.Start(new ProcessStartInfo("timeout", "60 xdotool " + args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var xdotool = Process.Start(new ProcessStartInfo("timeout", "60 xdotool " + args) { UseShellExecute = false }))
             {
-                var output = xdotool.StandardOutput.ReadToEnd();
                 xdotool.WaitForExit();
                 Assert.Equal(0, xdotool.ExitCode);
-                return output.Split('\n').First();
             }
         }
 
@@ -53,7 +51,7 @@ namespace PuttVis3D.Tests
             {
                 Xdotool("search --sync --name \"^MITARIX 3D-Putt\"");
                 second = Start();
-                Xdotool("key --window " + Xdotool("search --sync --name \"^Info Message$\"") + " Return");
+                Xdotool("search --sync --name \"^Info Message$\" windowfocus key Return");
                 Assert.True(second.WaitForExit(20000));
                 Assert.Equal(0, second.ExitCode);
                 Assert.False(first.HasExited);

@@ -90,8 +90,8 @@ namespace SocialMedia.platforms.facebook
 
         private static void post()
         {
-            PostPopup = new FacebookPostPopup(picture);
-            PostPopup.ShowDialog();
+            using (PostPopup = new FacebookPostPopup(picture))
+                PostPopup.ShowDialog();
         }
 
         private static Boolean checkFacebook()

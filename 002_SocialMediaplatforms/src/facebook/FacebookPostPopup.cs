@@ -46,7 +46,8 @@ namespace SocialMedia.platforms.facebook
 				return;
 			}
 			MessageBox.Show("Upload Finish!");
-			this.Dispose();
+			// Closed, not disposed, inside its own handler (see FacebookInterface.LoggedIn): post disposes it.
+			this.Close();
 		}
 
 		protected override void Dispose(bool disposing) {

@@ -72,7 +72,8 @@ namespace SocialMedia.platforms.twitter
 
 			if (upload_done) {
 				MessageBox.Show("Upload Finish!");
-				this.Dispose();
+				// Closed, not disposed, inside its own handler (see TwitterInterface.LoggedIn): Post disposes it.
+				this.Close();
 			} else {
 				MessageBox.Show("Not uploaded!");
 			}

@@ -26,6 +26,8 @@ namespace PuttVis3D.Tests
 
         public ProgramDataKept()
         {
+            if (Directory.Exists(aside)) // a run that was cut short: what it moved aside is the user's
+                Dispose();
             if (Directory.Exists(Folder))
                 Directory.Move(Folder, aside);
         }

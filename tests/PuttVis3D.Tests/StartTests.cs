@@ -31,12 +31,12 @@ namespace PuttVis3D.Tests
         }
 
         /// <summary>Runs xdotool on the test's display, waiting at most a minute for it.</summary>
-        static void Xdotool(string args)
+        static void Xdotool(string args, bool check = true)
         {
             using (var xdotool = Process.Start(new ProcessStartInfo("timeout", "60 xdotool " + args) { UseShellExecute = false }))
             {
                 xdotool.WaitForExit();
-                Assert.Equal(0, xdotool.ExitCode);
+                Assert.True(!check || xdotool.ExitCode == 0, "xdotool " + args);
             }
         }
 
@@ -51,8 +51,10 @@ namespace PuttVis3D.Tests
             {
                 Xdotool("search --sync --name \"^MITARIX 3D-Putt\"");
                 second = Start();
-                Xdotool("search --sync --name \"^Info Message$\" windowfocus key Return");
-                Assert.True(second.WaitForExit(20000));
+                // Enter on the shown message box, again until it takes (its focus may come later).
+                for (var tries = 0; tries < 10 && !second.HasExited; second.WaitForExit(2000), tries++)
+                    Xdotool("search --sync --onlyvisible --name \"^Info Message$\" windowfocus --sync key Return", check: tries == 0);
+                Assert.True(second.HasExited);
                 Assert.Equal(0, second.ExitCode);
                 Assert.False(first.HasExited);
             }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using Xunit;
 
@@ -30,17 +31,18 @@ namespace PuttVis3D.Tests
             Assert.True(window.Visible);
         }
 
-        /// <summary>Runs xdotool on the test's display, waiting at most a minute for it.</summary>
-        static void Xdotool(string args, bool check = true)
+        /// <summary>Runs xdotool on the test's display, waiting at most a minute for it; true when it succeeds.</summary>
+        static bool Xdotool(string args)
         {
             using (var xdotool = Process.Start(new ProcessStartInfo("timeout", "60 xdotool " + args) { UseShellExecute = false }))
             {
                 xdotool.WaitForExit();
-                Assert.True(!check || xdotool.ExitCode == 0, "xdotool " + args);
+                return xdotool.ExitCode == 0;
             }
         }
 
-        // Two starts of the exe in its folder, as a user does (under Mono both are "mono" processes).
+        // Two starts of the exe in its folder, as a user does (under Mono both are "mono" processes);
+        // windows are told apart by their process, as closed windows of earlier tests may linger.
         [Fact]
         public void SecondStartSaysTheProgramRunsAndStopsWhileTheFirstGoesOn()
         {
@@ -49,11 +51,14 @@ namespace PuttVis3D.Tests
             Process first = Start(), second = null;
             try
             {
-                Xdotool("search --sync --name \"^MITARIX 3D-Putt\"");
+                // The first has started once its window shows and its loading screen has closed.
+                Assert.True(Xdotool("search --sync --onlyvisible --pid " + first.Id + " --name \"^MITARIX 3D-Putt\""));
+                for (var tries = 0; tries < 100 && Xdotool("search --onlyvisible --pid " + first.Id + " --name \"^Start a new stroke\""); tries++)
+                    Thread.Sleep(100);
                 second = Start();
-                // Enter on the shown message box, again until it takes (its focus may come later).
+                // A click on its message box's OK, again until it takes.
                 for (var tries = 0; tries < 10 && !second.HasExited; second.WaitForExit(2000), tries++)
-                    Xdotool("search --sync --onlyvisible --name \"^Info Message$\" windowfocus --sync key Return", check: tries == 0);
+                    Assert.True(Xdotool("search --sync --onlyvisible --pid " + second.Id + " --name \"^OK$\" mousemove --window %1 10 10 click 1") || second.HasExited);
                 Assert.True(second.HasExited);
                 Assert.Equal(0, second.ExitCode);
                 Assert.False(first.HasExited);

@@ -51,10 +51,13 @@ namespace PuttVis3D.Tests
             Process first = Start(), second = null;
             try
             {
-                // The first has started once its window shows and its loading screen has closed.
+                // The first has started once its window shows and its loading screen has closed; the
+                // second comes a little later (under Mono a first start still settling after its
+                // loading screen was seen to end with an X "Fatal IO error" when the second came at once).
                 Assert.True(Xdotool("search --sync --onlyvisible --pid " + first.Id + " --name \"^MITARIX 3D-Putt\""));
                 for (var tries = 0; tries < 100 && Xdotool("search --onlyvisible --pid " + first.Id + " --name \"^Start a new stroke\""); tries++)
                     Thread.Sleep(100);
+                Thread.Sleep(5000);
                 second = Start();
                 // A click on its message box's OK, again until it takes.
                 for (var tries = 0; tries < 10 && !second.HasExited; second.WaitForExit(2000), tries++)

@@ -1042,6 +1042,7 @@ namespace PuttVis3D
                     var updateForm = new UpdateCheckDialog(settings_.LastUpdateCheckDays, (since1970 - settings_.LastUpdateCheckDays), PathManager.SharedProgramData.FullName);
 
                     DialogResult res = updateForm.ShowDialog(this);
+                    updateForm.Dispose();  // here, not by the finalizer while the owner closes
 
                     // Yes stores the day and closes before the render loop starts. OK stores the
                     // day. Cancel stores it only when the skip flag is set, so without the flag

@@ -108,11 +108,13 @@ namespace PuttVis3D.Tests
         {
             var file = File.ReadAllBytes(typeof(Xunit.Abstractions.ITest).Assembly.Location); // managed, so Mono can start it
             var seen = new List<object>();
+            UpdateCheckDialog dialog = null;
             using (Serve(Newer, file))
             {
                 Harness.WriteSettings(s => s.LastUpdateCheckDays = 0);
-                Harness.RunMainWindow(w => Download(seen), false);
+                Harness.RunMainWindow(w => Download(seen, d => dialog = d), false);
             }
+            Assert.True(dialog.IsDisposed); // else Mono's finalizer disposes it while its owner closes, and the process dies
             Assert.Equal(new object[] { "Download cancelled by user.", false, true, "Download completed!\nDo you want to start the update process now?" }, seen);
             Assert.Equal(file, File.ReadAllBytes(UpdateFile));
             Assert.Equal(Today, StoredDay());
@@ -129,9 +131,10 @@ namespace PuttVis3D.Tests
         }
 
         /// <summary>Notes what shows instead of asserting, since Run cannot end under an open dialog.</summary>
-        static IEnumerable<object> Download(List<object> seen)
+        static IEnumerable<object> Download(List<object> seen, Action<UpdateCheckDialog> shown)
         {
             var dialog = Application.OpenForms.OfType<UpdateCheckDialog>().Single();
+            shown(dialog);
             var bar = Harness.Get<ProgressBar>(dialog, "progressBar_Download");
             Click(dialog, "button_CheckUpdates");
             Click(dialog, "button_UpdateNow");

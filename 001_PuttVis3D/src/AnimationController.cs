@@ -365,11 +365,13 @@ namespace PuttVis3D
             if (!_initialized)
                 return;
 
-            // The step lands on the nearest whole sample index; at 100 Hz, time 0.234 (23.4) steps
-            // forward to sample 24, time 0.24.
+            // The step lands on the next whole sample index in its direction; at 100 Hz, time 0.234
+            // (23.4) steps forward to sample 24, time 0.24, and back to sample 23.
             var currentAsSampleNo = _animationProgress * SampleFrequency;
             var direction = forward ? 1 : -1;
-            var newAsSampleNo = Convert.ToInt32(System.Math.Round(currentAsSampleNo + direction));
+            var newAsSampleNo = Convert.ToInt32(System.Math.Round(currentAsSampleNo));
+            if ((newAsSampleNo - currentAsSampleNo) * direction < 1e-3f)
+                newAsSampleNo += direction;
             var newTime = newAsSampleNo / SampleFrequency;
 
             Play = false;
@@ -445,7 +447,7 @@ namespace PuttVis3D
 
         /// <summary>
         /// Subscribing ties the slave's progress to this one, shifted by the impact-time offset;
-        /// setting null unsubscribes and resets the offset to 0.
+        /// a former slave is unsubscribed first; setting null unsubscribes and resets the offset to 0.
         /// </summary>
         public AnimationController Slave
         {
@@ -454,11 +456,13 @@ namespace PuttVis3D
             {
                 if (value != null)
                 {
+                    Slave = null;
                     _slave = value;
                     CurrentStrokeChanged += UpdateSlaveTimeOffset;
                     _slave.CurrentStrokeChanged += UpdateSlaveTimeOffset;
                     _slave.CurrentStrokeChanged += SetSlaveProgress;
                     AnimationProgressChanged += SetSlaveProgress;
+                    UpdateSlaveTimeOffset(this, EventArgs.Empty);
                 }
                 else if (_slave != null)
                 {

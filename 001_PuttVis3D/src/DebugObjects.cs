@@ -73,9 +73,9 @@ namespace PuttVis3D
                 _sphereB.SetVisible(value);
             }
 
-            // Reports only sphere A's first attached object, since both spheres are always set
-            // together.
-            get { return _sphereA.GetAttachedObject(0).Visible; }
+            // Reports only sphere A's entity, on the child node that scales it, since both spheres
+            // are always set together.
+            get { return ((SceneNode)_sphereA.GetChild(0)).GetAttachedObject(0).Visible; }
         }
     }
 }

@@ -71,10 +71,15 @@ namespace PuttVis3D
             keyframeStart.Translate = positionImpact;
             keyframeStart.Rotation = Quaternion.IDENTITY;
 
-            var keyframeEnd = animationTrack.CreateNodeKeyFrame(animationLength);
-            keyframeEnd.Translate = endPosition;
-            // Ten turns per second of roll about Y.
-            keyframeEnd.Rotation = new Quaternion(new Radian((float) (2*Math.PI)*ballOnlyAnimationLength*10), Vector3.UNIT_Y);
+            // Ten turns per second of roll about Y, keyed every quarter turn up to the end, since a
+            // rotation key holds less than one whole turn.
+            var quarterTurns = System.Math.Max(1, (int)System.Math.Ceiling(ballOnlyAnimationLength*40));
+            for (var i = 1; i <= quarterTurns; ++i)
+            {
+                var keyframe = animationTrack.CreateNodeKeyFrame(impactSample.Time + ballOnlyAnimationLength*i/quarterTurns);
+                keyframe.Translate = positionImpact + (endPosition - positionImpact)*((float) i/quarterTurns);
+                keyframe.Rotation = new Quaternion(new Radian((float) (2*Math.PI)*ballOnlyAnimationLength*10*i/quarterTurns), Vector3.UNIT_Y);
+            }
         }
 
         /// <summary>

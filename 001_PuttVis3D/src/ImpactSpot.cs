@@ -118,7 +118,11 @@ namespace PuttVis3D
                 var scale = new Vector3(1f, 1f, value.CenterLineLength);
                 var sweetLine = MeshCreator.CreateColoredCuboid(Utility.UniqueString, "vertexColor", scale.x, scale.y, scale.z, ColourValue.White);
             
+                // The former line is destroyed, not only detached, so switching models leaks none.
+                var formerSweetLine = _sweetLine.NumAttachedObjects() > 0 ? (ManualObject)_sweetLine.GetAttachedObject(0) : null;
                 _sweetLine.DetachAllObjects();
+                if (formerSweetLine != null)
+                    formerSweetLine.Dispose();
                 _sweetLine.AttachObject(sweetLine);
                 // Moved by half its length because the cuboid is centered on its node; the line
                 // then starts at the translation.

@@ -566,6 +566,7 @@ namespace PuttVis3D
                 return;
             }
 
+            SetFavoritePrimary(null);
             FirstFile = primaryStrokes;
             SecondFile = secondaryStrokes;
             InitializeListOfStrokes(_strokeList, primaryStrokes.ListOfStrokes);
@@ -603,6 +604,7 @@ namespace PuttVis3D
             // Captured before LoadFirstStroke below replaces _selectedStroke1.
             var selected = _selectedStroke1;
             SecondFile = FirstFile;
+            SetFavoritePrimary(null);
             FirstFile = primaryStrokes;
             _strokeList2.Clear();
             // The old primary's items, including their saved selections, are copied before
@@ -870,6 +872,7 @@ namespace PuttVis3D
                     groupBoxComparison.Enabled = true;
                     buttonUnloadXml2.Enabled = true;
                     groupBoxVisualize.Enabled = true;
+                    groupBoxViewAngleButtons.Enabled = true;
                     groupBoxProfile.Enabled = true;
                     _scene.SecondStrokeVisible = true;
                     labelSecondStroke.Enabled = true;
@@ -894,6 +897,7 @@ namespace PuttVis3D
                     groupBoxComparison.Enabled = true;
                     buttonUnloadXml2.Enabled = true;
                     groupBoxVisualize.Enabled = true;
+                    groupBoxViewAngleButtons.Enabled = true;
                     groupBoxProfile.Enabled = true;
                     _scene.SecondStrokeVisible = true;
                     labelSecondStroke.Enabled = true;
@@ -1401,10 +1405,11 @@ namespace PuttVis3D
 
         private void NextView(bool reverse)
         {
-            // Cycles views 1 to 5 and wraps from 5 back to 1.
+            // Cycles views 1 to 5, backwards when reverse, and wraps from 5 to 1 and from 1 to 5.
             int i = (int)_currentView;
-            ++i;
+            i += reverse ? -1 : 1;
             if (i > 5) i = 1;
+            if (i < 1) i = 5;
             _currentView = (ViewFrom)i;
             _scene.CameraController.SetView(_currentView);
             renderPanel.Focus();
@@ -1492,8 +1497,8 @@ namespace PuttVis3D
         {
             var rect = control.RectangleToScreen(control.ClientRectangle);
             var bmp = new System.Drawing.Bitmap(rect.Width, rect.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            var g = System.Drawing.Graphics.FromImage(bmp);
-            g.CopyFromScreen(rect.Location, System.Drawing.Point.Empty, rect.Size);
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+                g.CopyFromScreen(rect.Location, System.Drawing.Point.Empty, rect.Size);
             return bmp;
         }
 

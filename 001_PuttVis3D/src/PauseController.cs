@@ -45,8 +45,9 @@ namespace PuttVis3D
                     // in the step win.
                     float pauseStartTime = pauses.Key;
 
-                    // Check the keys to check, if a pause shall take place in this time segment.
-                    if (currentAnimationProgress <= pauseStartTime && pauseStartTime < (currentAnimationProgress + elapsedTime))
+                    // Check the keys to check, if a pause shall take place in this time segment. A pause
+                    // without length is passed over, as it would be found here again and again.
+                    if (pauses.Value > 0f && currentAnimationProgress <= pauseStartTime && pauseStartTime < (currentAnimationProgress + elapsedTime))
                     {
                         _pauseCountdown = pauses.Value;
                         float animationTimeToPause = pauseStartTime - currentAnimationProgress;

@@ -51,12 +51,12 @@ namespace PuttVis3D
                     using (var xmlReader = XmlReader.Create(textReader, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
                     {
                         var xmlProfile = (Profile)xmlSerializer.Deserialize(xmlReader);
-                        // Two files with the same profile name throw ArgumentException here, which
-                        // this catch does not handle.
+                        // A second file with the same profile name throws ArgumentException here,
+                        // and is ignored with a message like a broken one.
                         _profileDictionary.Add(xmlProfile.Name, xmlProfile);
                     }
                 }
-                catch (System.InvalidOperationException e)
+                catch (System.Exception e) when (e is System.InvalidOperationException || e is System.ArgumentException)
                 {
                     profileErrorMessage(string.Format("Ignoring profile, because there is a problem with it: {0}\n\nDetails: {1}", profileFile, e.Message));
                 }

@@ -57,6 +57,7 @@ namespace Mogre
         }
 
         public ushort NumChildren() => (ushort)_children.Count;
+        public Node GetChild(ushort index) => _children[index];
         /// <summary>A snapshot, so the children may change while it is iterated.</summary>
         public IEnumerable<Node> GetChildIterator() => _children.ToArray();
     }
@@ -248,7 +249,7 @@ namespace Mogre
     }
 
     /// <summary>Geometry given vertex by vertex, kept in sections (one per Begin/End).</summary>
-    public partial class ManualObject : MovableObject
+    public partial class ManualObject : MovableObject, IDisposable
     {
         public struct Vertex
         {
@@ -261,6 +262,13 @@ namespace Mogre
         private ManualObjectSection _current;
 
         public ManualObject(string name) : base(name) { }
+
+        /// <summary>An object made with new is destroyed by its owner: detached, its geometry dropped.</summary>
+        public void Dispose()
+        {
+            ParentSceneNode?.DetachObject(this);
+            _sections.Clear();
+        }
 
         public uint NumSections => (uint)_sections.Count;
         public ManualObjectSection GetSection(uint index) => _sections[(int)index];

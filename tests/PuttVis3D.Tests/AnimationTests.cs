@@ -39,9 +39,9 @@ namespace PuttVis3D.Tests
         }
 
         [Theory]
-        [InlineData(true, 0.3f)]
+        [InlineData(true, 0.25f)]
         [InlineData(false, 0.2f)]
-        public void StepLandsOnTheNearestWholeSample(bool forward, float expected)
+        public void StepLandsOnTheNextWholeSampleInItsDirection(bool forward, float expected)
         {
             var ac = Controller(0.234f); // sample 4.68
             ac.Step(forward);
@@ -61,6 +61,51 @@ namespace PuttVis3D.Tests
             Assert.Equal(0.7f, ac.AnimationProgress, 5);
             ac.OnFrame(0.3f); // 0.1 s pause left, then 0.2 s at half speed
             Assert.Equal(0.8f, ac.AnimationProgress, 5);
+        }
+
+        [Fact]
+        public void PauseWithoutLengthIsPassedOver()
+        {
+            var ac = Controller(0.6f);
+            ac.TimeScale = 1f;
+            ac.AddPause(MarkerType.Impact, 0f);
+            ac.Play = true;
+            ac.OnFrame(0.2f);
+            Assert.Equal(0.8f, ac.AnimationProgress, 5);
+        }
+
+        [Fact]
+        public void SlaveSetAfterLoadingFollowsAtTheImpactOffsetAndAFormerSlaveIsLetGo()
+        {
+            var (master, slave, next) = (Controller(0.5f), Controller(0.5f), Controller(0.5f));
+            var later = Stroke(); // impact at 0.9 s
+            foreach (var sample in later.ListOfSamples)
+                sample.Time += 0.2f;
+            later.ListOfSamples = later.ListOfSamples;
+            slave.CurrentStroke = later;
+            master.Slave = slave;
+            master.AnimationProgress = 0.6f;
+            Assert.Equal(0.8f, slave.AnimationProgress, 5);
+            master.Slave = next;
+            Assert.Null(Harness.Get<System.EventHandler>(slave, "CurrentStrokeChanged"));
+            Assert.Single(Harness.Get<System.EventHandler>(master, "AnimationProgressChanged").GetInvocationList());
+        }
+
+        [Fact]
+        public void BallRollsTenTurnsPerSecondAfterImpact()
+        {
+            var sceneManager = new Root("none").CreateSceneManager(SceneType.ST_GENERIC);
+            var ball = new GolfBall(sceneManager, false);
+            var ac = new AnimationController(sceneManager);
+            ac.AddAnimableObject(ball);
+            ac.CurrentStroke = Stroke();
+            var node = Harness.Get<SceneNode>(ball, "_sceneNode");
+            foreach (var turns in new[] { 0.125f, 1.375f }) // impact at 0.7 s
+            {
+                ac.AnimationProgress = 0.7f + turns / 10;
+                var expected = new Quaternion(new Radian(turns * 2 * (float)System.Math.PI), Vector3.UNIT_Y) * Vector3.UNIT_X;
+                Assert.True((node.Orientation * Vector3.UNIT_X - expected).Length < 0.02f, $"{turns} turns");
+            }
         }
 
         [Theory]

@@ -20,8 +20,8 @@ namespace PuttVis3D.Tests
         internal static void Key(MainWindow w, Keys k) => Call(w, "MainWindow_KeyDown", w, new KeyEventArgs(k));
         /// <summary>Ends a running transition at once.</summary>
         internal static void Glide(MainWindow w) => Scene(w).CameraController.OnFrame(1f);
-        /// <summary>Frames for a second: transitions and speeds die out.</summary>
-        internal static IEnumerable<object> Wait() { for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end;) yield return null; }
+        /// <summary>Frames for a second, and on until a transition has ended: transitions and speeds die out.</summary>
+        internal static IEnumerable<object> Wait(MainWindow w) { for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end || Get<object>(Scene(w).CameraController, "_transition") != null;) yield return null; }
         internal static void Near(Vector3 e, Vector3 a, float d = 2) => Assert.True((e - a).Length < d, $"expected ({e.x}, {e.y}, {e.z}), got ({a.x}, {a.y}, {a.z})");
         static Vector3 V(float x, float y, float z) => new Vector3(x, y, z);
         static readonly Vector3[] Presets = { V(0, 0, 0), V(0, 0, 1000), V(0, -985, 174), V(-985, 0, 174), V(0, 985, 174), V(985, 0, 174) };
@@ -40,7 +40,7 @@ namespace PuttVis3D.Tests
                 var start = Pos(w);
                 Get<Button>(w, "button" + view.Replace("Top", "FromTop")).PerformClick();
                 Assert.True(start == Pos(w), view + " glides frame by frame");
-                foreach (var x in Wait()) yield return x;
+                foreach (var x in Wait(w)) yield return x;
                 Near(Presets[(int)Enum.Parse(typeof(ViewFrom), view)], Pos(w));
             }
             Key(w, Keys.Control | Keys.D3);
@@ -83,7 +83,7 @@ namespace PuttVis3D.Tests
         {
             Load(w, "Anna.xml");
             Key(w, Keys.Control | Keys.D5);
-            foreach (var x in Wait()) yield return x;
+            foreach (var x in Wait(w)) yield return x;
             Mouse(w, "Down", MouseButtons.Left, 100);
             Mouse(w, "Move", MouseButtons.Left, 150);
             Assert.Equal(-10 * PI / 180, Coords(w).HorizontalAngle, 3);
@@ -96,13 +96,13 @@ namespace PuttVis3D.Tests
             Key(w, Keys.W);
             Key(w, Keys.A);
             Assert.Equal(1000f, Coords(w).Distance);
-            foreach (var x in Wait()) yield return x;
+            foreach (var x in Wait(w)) yield return x;
             // Two notches take 12.5 % off the distance, a key turns 5 degrees, give or take the frames.
             Assert.InRange(Coords(w).Distance, 870f, 890f);
             Assert.InRange(Coords(w).VerticalAngle * 180 / PI, 14.7, 15.5);
             Assert.InRange((Coords(w).HorizontalAngle - h) * 180 / PI, 4.7, 5.5);
             Key(w, Keys.H);
-            foreach (var x in Wait()) yield return x;
+            foreach (var x in Wait(w)) yield return x;
             Assert.Equal((0, 0), (Round(Coords(w).VerticalAngle, 4), Round(Coords(w).HorizontalAngle, 4)));
         }
 
@@ -168,6 +168,16 @@ namespace PuttVis3D.Tests
             var stopped = node.Position;
             controller.OnFrame(1f);
             Assert.True(stopped == node.Position);
+        }
+
+        [Fact]
+        public void ResetTransitionGlidesAgainFromItsStart()
+        {
+            var transition = new Transitions.Vector3Transition(1f, V(0, 0, 0), V(10, 20, 30));
+            transition.OnFrame(1f);
+            transition.Reset();
+            transition.OnFrame(0.5f);
+            Near(V(5, 10, 15), transition.CurrentValue, 0.001f);
         }
     }
 }

@@ -107,6 +107,26 @@ namespace PuttVis3D.Tests
         }
 
         [Theory]
+        [InlineData("MovePrimaryToSecondaryAndLoadPrimaryStrokes")]
+        [InlineData("LoadPrimaryAndSecondaryStrokes")]
+        public void NewPrimaryFromTheRemoteControlIsNoLongerTheFavorite(string load)
+        {
+            PrepareFolder(true);
+            Harness.RunMainWindow(Steps);
+            IEnumerable<object> Steps(MainWindow window)
+            {
+                UseList(window, "buttonListFavoritesPrimary", "Fav A");
+                yield return null;
+                var ben = PuttLabXmlFile.ParseFile(Harness.DataFile("Ben.xml"));
+                Harness.Call(window, load, load.StartsWith("Move") ? new object[] { ben } : new object[] { ben, Anna });
+
+                Assert.Null(Control<Favorite>(window, "favoritePrimary_"));
+                Assert.Equal("Ben", Control<Label>(window, "labelPrimaryName").Text);
+                Assert.True(Control<Button>(window, "buttonAddPrimaryToFavorites").Enabled);
+            }
+        }
+
+        [Theory]
         [InlineData("Fav A", true)]
         [InlineData("Fav B", false)]
         public void DeleteRemovesTheFileAndUnlinksOnlyTheLinkedPrimary(string deleted, bool addEnabled)

@@ -22,23 +22,26 @@ namespace PuttVis3D.Tests
             s.SwingPlaneVisible, s.ImpactSpotVisible, s.ShaftLinesVisible, s.GolfBallTranslucentMode }.Select(b => b ? 1 : 0));
 
         [Fact]
-        public void ShippedProfilesAreListedAfterNoneAndABrokenOneOnlyWarns()
+        public void ShippedProfilesAreListedAfterNoneAndABrokenOneOrASecondOfTheSameNameOnlyWarns()
         {
-            var broken = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "profiles", "Broken.xml");
+            var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "profiles");
+            var (broken, twice) = (Path.Combine(folder, "Broken.xml"), Path.Combine(folder, "Top again.xml"));
             File.WriteAllText(broken, "<Profile><Name>Broken</Name><ViewDirection>Sideways</ViewDirection></Profile>");
-            string message = null;
+            File.Copy(Path.Combine(folder, "Top.xml"), twice);
+            var messages = new List<string>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                if (!(Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm") is Form box)) return;
-                timer.Dispose();
-                message = Get<string>(box, "msgbox_text");
+                if (!(Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible) is Form box)) return;
+                messages.Add(Get<string>(box, "msgbox_text"));
                 box.Close();
             };
             timer.Start();
             try { RunMainWindow(ListSteps); }
-            finally { File.Delete(broken); }
-            Assert.StartsWith("Ignoring profile, because there is a problem with it: profiles/Broken.xml", message);
+            finally { timer.Dispose(); File.Delete(broken); File.Delete(twice); }
+            Assert.Equal(2, messages.Count);
+            Assert.Contains(messages, m => m.StartsWith("Ignoring profile, because there is a problem with it: profiles/Broken.xml"));
+            Assert.Contains(messages, m => m.Contains("same key"));
         }
 
         static IEnumerable<object> ListSteps(MainWindow w)
@@ -109,7 +112,7 @@ namespace PuttVis3D.Tests
             ac.TimeScale = 1;
             ac.AnimationProgress = 0.65f;
             ac.Play = true;
-            foreach (var x in Wait()) yield return x;
+            foreach (var x in Wait(w)) yield return x;
             Assert.Equal(0.7, ac.AnimationProgress, 4);
             Combo(w).SelectedIndex = 0;
             for (var i = 0; i < 5; i++) yield return null;

@@ -67,10 +67,11 @@ namespace PuttVis3D.Tests
         }, (byte)0, Anna, (byte)1, Ben);
 
         [Fact]
-        public void LoadPrimaryAndSecondaryTakesTheFirstStringAsPrimary() => Run(w => w.SecondFile != null, w =>
+        public void LoadPrimaryAndSecondaryTakesTheFirstStringAsPrimaryAndOffersTheViews() => Run(w => w.SecondFile != null, w =>
         {
             Assert.Equal("Ben", w.FirstFile.DisplayName);
             Assert.Equal("Anna", w.SecondFile.DisplayName);
+            Assert.True(Harness.Get<GroupBox>(w, "groupBoxViewAngleButtons").Enabled);
         }, (byte)2, Ben, Anna);
 
         [Fact]

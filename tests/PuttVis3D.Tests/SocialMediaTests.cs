@@ -210,6 +210,22 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
         Assert.Equal("saved sign-in putt", File.ReadAllText(Stored(site, "*.txt").Single()));
     }
 
+    [Fact]
+    public void WrongTwitterPinSaysLoginFailedAndTheNextPinSignsIn()
+    {
+        When("TwitterLoginPopup", login => {
+            When("TwitterPostPopup", post => post.Close());
+            Type(login, "textBox_pin", " ");
+            Click(login, "button_send");
+            Type(login, "textBox_pin", "4711");
+            Click(login, "button_send");
+        });
+        TwitterInterface.post(Jpeg());
+        Check();
+        Assert.Equal(new[] { "Login failed: the PIN was not accepted." }, said);
+        Assert.True(File.Exists(Saved("Twitter")));
+    }
+
     [Theory, InlineData("Twitter", true), InlineData("Facebook", false)]
     public void SavedSignInOfAnotherTypeOrBrokenAsksToSignIn(string site, bool otherType)
     {

@@ -22,8 +22,8 @@ namespace PuttVis3D.Tests
         const string Invalid = "Updates check failed - invalid information from update server.";
         const string Newer = "<Update><Version>1.0.0.1</Version><Website>URL/u.exe</Website></Update>";
 
-        /// <summary>Points the dialog at a free 127.0.0.1 port serving answer (none when null) and, slowly, file.</summary>
-        static HttpListener Serve(string answer, byte[] file = null)
+        /// <summary>Points the dialog at a free 127.0.0.1 port serving answer (none when null) and, slowly, file (when failing, with a server error after the first time).</summary>
+        static HttpListener Serve(string answer, byte[] file = null, bool failing = false)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -35,6 +35,7 @@ namespace PuttVis3D.Tests
                 return listener;
             listener.Prefixes.Add(url);
             listener.Start();
+            var files = 0;
             new Thread(() =>
             {
                 while (listener.IsListening)
@@ -43,6 +44,8 @@ namespace PuttVis3D.Tests
                     new Thread(() =>
                     {
                         var body = context.Request.Url.AbsolutePath == "/check" ? Encoding.UTF8.GetBytes(answer.Replace("URL/", url)) : file;
+                        if (body == file && failing && Interlocked.Increment(ref files) > 1)
+                            (context.Response.StatusCode, body) = (500, new byte[0]);
                         context.Response.ContentLength64 = body.Length;
                         for (var i = 0; i < body.Length; i += 2000, Thread.Sleep(40))
                             context.Response.OutputStream.Write(body, i, Math.Min(2000, body.Length - i));
@@ -118,6 +121,33 @@ namespace PuttVis3D.Tests
             Assert.Equal(new object[] { "Download cancelled by user.", false, true, "Download completed!\nDo you want to start the update process now?" }, seen);
             Assert.Equal(file, File.ReadAllBytes(UpdateFile));
             Assert.Equal(Today, StoredDay());
+        }
+
+        [Fact]
+        public void FailedDownloadSaysSoAndOffersUpdateNowAgain()
+        {
+            var seen = new List<object>();
+            using (Serve(Newer, new byte[4000], failing: true))
+            {
+                Harness.WriteSettings(s => s.LastUpdateCheckDays = 0);
+                Harness.RunMainWindow(w => FailedDownload(seen), false);
+            }
+            Assert.Equal(new object[] { "Error occured while trying to download update file.", false, true }, seen);
+        }
+
+        static IEnumerable<object> FailedDownload(List<object> seen)
+        {
+            var dialog = Application.OpenForms.OfType<UpdateCheckDialog>().Single();
+            Click(dialog, "button_CheckUpdates");
+            Click(dialog, "button_UpdateNow");
+            foreach (var step in Until(() => MessageBox() != null))
+                yield return step;
+            seen.Add(Answer(DialogResult.OK).Split('\n')[0]);
+            yield return null;
+            seen.Add(File.Exists(UpdateFile));
+            seen.Add(Harness.Get<Button>(dialog, "button_UpdateNow").Enabled);
+            dialog.Close();
+            yield return null; // the window closes once Run has left the dialog
         }
 
         /// <summary>Answers the message box showing and gives its text (null when none shows).</summary>

@@ -19,7 +19,7 @@ namespace PuttVis3D.Transitions
             get { return _currentTime == _duration; }
         }
 
-        public void Reset()
+        public virtual void Reset()
         {
             _currentTime = 0;
         }

@@ -14,6 +14,20 @@ namespace PuttVis3D.Transitions
             _listOfAnimations = ListOfAnimations;
         }
 
+        /// <summary>
+        /// Resets the child transitions too, so a reused transition animates again from its start.
+        /// </summary>
+        public override void Reset()
+        {
+            base.Reset();
+            foreach (var animation in _listOfAnimations)
+            {
+                var transition = animation as BaseTransition;
+                if (transition != null)
+                    transition.Reset();
+            }
+        }
+
         public override void OnFrame(float secondsSinceLastFrame)
         {
             base.OnFrame(secondsSinceLastFrame);

@@ -35,6 +35,11 @@ namespace SocialMedia.platforms.twitter
 		private void button_send_Click(object sender, EventArgs e) {
 			var pin = textBox_pin.Text;
 			var credentials = CredentialsCreator.GetCredentialsFromVerifierCode(pin, applicationCredentials);
+			// A wrong PIN gives no credentials: the popup stays open for another one.
+			if (credentials == null) {
+				MessageBox.Show("Login failed: the PIN was not accepted.");
+				return;
+			}
 
 			TwitterCredentials.SetCredentials(credentials.AccessToken, credentials.AccessTokenSecret, TwitterInterface.consumer_key, TwitterInterface.consumer_secret);
 

@@ -38,16 +38,17 @@ namespace SocialMedia.platforms.youtube
 		}
 
 		private void button_save_Click(object sender, EventArgs e) {
-			SaveFileDialog sfd = new SaveFileDialog();
-			sfd.DefaultExt = ".wmv";
-			sfd.Filter = "Windows Media Video file (*.wmv)|*.wmv";
-			sfd.Title = "Save video file";
-			sfd.FileName = this.video.name + ".wmv";
-			if (sfd.ShowDialog() == DialogResult.OK) {
-				try {
-					System.IO.File.Copy(this.video.filePath, sfd.FileName, true);
-				} catch (Exception exp) {
-					MessageBox.Show(exp.Message);
+			using (SaveFileDialog sfd = new SaveFileDialog()) {
+				sfd.DefaultExt = ".wmv";
+				sfd.Filter = "Windows Media Video file (*.wmv)|*.wmv";
+				sfd.Title = "Save video file";
+				sfd.FileName = this.video.name + ".wmv";
+				if (sfd.ShowDialog() == DialogResult.OK) {
+					try {
+						System.IO.File.Copy(this.video.filePath, sfd.FileName, true);
+					} catch (Exception exp) {
+						MessageBox.Show(exp.Message);
+					}
 				}
 			}
 		}

@@ -167,7 +167,7 @@ namespace PuttVis3D.GUI.Dialogs
 
             try
             {
-                _webClient.OpenRead(new Uri(_updateServer));  // for proper DownloadFileAsync later
+                _webClient.OpenRead(new Uri(_updateServer)).Close();  // for proper DownloadFileAsync later
 
                 _webClient.CancelAsync();
                 
@@ -212,6 +212,18 @@ namespace PuttVis3D.GUI.Dialogs
     		    System.Windows.Forms.MessageBox.Show("Download cancelled by user.", "Download cancelled"
     		                            , MessageBoxButtons.OK, MessageBoxIcon.Information);
     			return;
+            }
+
+            // A failed download (network or server error) leaves no file to start.
+            if (e.Error != null)
+            {
+                if (File.Exists(_downloadFile)) {File.Delete(_downloadFile);}
+
+                button_UpdateNow.Enabled = true;
+                System.Windows.Forms.MessageBox.Show("Error occured while trying to download update file.\n\nError description:\n"
+                                                                + e.Error.Message, "Error"
+                                , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             if (System.Windows.Forms.MessageBox.Show("Download completed!\nDo you want to start the update process now?"

@@ -436,11 +436,11 @@ namespace PuttVis3D
         /// A pause lasts the given time at the chosen marker; markers the stroke does not have are
         /// skipped.
         /// </summary>
-        public void AddPause(MarkerType startTime, Time length)
+        public void AddPause(MarkerType startMarker, Time length)
         {
-            if (startTime == MarkerType.Other)
+            if (startMarker == MarkerType.Other)
                 return;
-            var sample = _currentStroke.FindMarkedSample(startTime);
+            var sample = _currentStroke.FindMarkedSample(startMarker);
             if (sample != null)
                 _pauseController.ListOfPauses.Add(sample.Time, length);
         }

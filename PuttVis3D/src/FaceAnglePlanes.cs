@@ -29,21 +29,21 @@ namespace PuttVis3D
         /// </summary>
         private static ColourValue MapFaceAngleToColor(float faceAngle)
         {
-            const float opacity = 9;
+            const float fullColourAngle = 9;
             ColourValue closedColor = ColourValue.Red;
-            ColourValue openCloseColor = ColourValue.Blue;
+            ColourValue openColor = ColourValue.Blue;
             ColourValue squareColor = ColourValue.Black;
 
             if (faceAngle < 0)
             {
-                float alpha = -faceAngle / opacity;
+                float alpha = -faceAngle / fullColourAngle;
                 if (alpha > 1.0f)
                     alpha = 1f;
-                return Utility.BlendColors(squareColor, openCloseColor, alpha);
+                return Utility.BlendColors(squareColor, openColor, alpha);
             }
             else if (faceAngle > 0)
             {
-                float alpha = faceAngle / opacity;
+                float alpha = faceAngle / fullColourAngle;
                 if (alpha > 1.0f) alpha = 1f;
                 return Utility.BlendColors(squareColor, closedColor, alpha);
             }

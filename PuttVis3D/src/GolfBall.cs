@@ -78,7 +78,7 @@ namespace PuttVis3D
             {
                 var keyframe = animationTrack.CreateNodeKeyFrame(impactSample.Time + ballOnlyAnimationLength*i/quarterTurns);
                 keyframe.Translate = positionImpact + (endPosition - positionImpact)*((float) i/quarterTurns);
-                keyframe.Rotation = new Quaternion(new Radian((float) (2*Math.PI)*ballOnlyAnimationLength*10*i/quarterTurns), Vector3.UNIT_Y);
+                keyframe.Rotation = new Quaternion(new Radian(2*Math.PI*ballOnlyAnimationLength*10*i/quarterTurns), Vector3.UNIT_Y);
             }
         }
 

@@ -66,7 +66,7 @@ namespace PuttVis3D
             var track = animation.CreateNodeTrack(trackHandle(), _putterOrigin);
 
             // The header lie angle is used as a fixed head tilt for every keyframe.
-            var impactFaceRad = new Radian(new Degree(stroke.Header.LieAngle));
+            var lieAngle = new Radian(new Degree(stroke.Header.LieAngle));
 
             foreach (var s in stroke.ListOfSamples)
             {
@@ -75,20 +75,16 @@ namespace PuttVis3D
                 {
                     var pos = s.A;
                     var lookAt = s.B;
-                    var swingTime = s.Time;
-
-                    var frame = track.CreateNodeKeyFrame(swingTime);
+                    var frame = track.CreateNodeKeyFrame(s.Time);
                     frame.Translate = pos;
-                    frame.Rotation = Putter.CalculatePutterHeadOrientation(pos, lookAt, new Radian(new Degree(s.FaceAngle)), impactFaceRad);
+                    frame.Rotation = Putter.CalculatePutterHeadOrientation(pos, lookAt, new Radian(new Degree(s.FaceAngle)), lieAngle);
                 }
             }
         }
 
         public void UpdateAnimation(Sample sample)
         {
-            float time = sample.Time;
-
-            _animationVisibilitySwitch = _initialized && time >= _impactTime;
+            _animationVisibilitySwitch = _initialized && sample.Time >= _impactTime;
             UpdateVisibility();
         }
         #endregion

@@ -159,7 +159,7 @@ namespace PuttVis3D
                 // box throw.
                 if (message.PrimaryStrokeIndex < selectStroke.Items.Count)
                 {
-                    selectStroke.SelectedIndex = (int)message.PrimaryStrokeIndex;
+                    selectStroke.SelectedIndex = message.PrimaryStrokeIndex;
                 }
                 else
                 {
@@ -1299,9 +1299,9 @@ namespace PuttVis3D
             }
 
             timeBar.Bookmarks.Clear();
-            // Walks marker values from Start up to 4 inclusive. Markers the stroke lacks add no
+            // Walks marker values from Start up to End inclusive. Markers the stroke lacks add no
             // bookmark. Bookmarks are rebuilt each time the stroke changes.
-            for(MarkerType marker = MarkerType.Start; (int)marker <= 4; ++marker)
+            for(MarkerType marker = MarkerType.Start; marker <= MarkerType.End; ++marker)
             {
                 var s = stroke.FindMarkedSample(marker);
                 if(s != null)

@@ -83,7 +83,7 @@ namespace PuttVis3D
         public void UpdateAnimation(Sample sample)
         {
             float time = sample.Time;
-            for (uint manObjSecIdx = _pipePlot.NumSections, i = 0; i < manObjSecIdx; i++)
+            for (uint sectionCount = _pipePlot.NumSections, i = 0; i < sectionCount; i++)
             {
                 var pipeSegment = _pipePlot.GetSection(i);
                 // Section i spans sample points i and i+1, so it shows once time reaches the later

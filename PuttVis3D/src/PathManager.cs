@@ -9,10 +9,10 @@ namespace PuttVis3D
         {
             // Machine-wide program data folder, created at first use so later code can write into
             // it.
-            var fiProgramData = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "GarriVex", "Example 3D-Putt"));
-            if (!fiProgramData.Exists)
-                fiProgramData.Create();
-            SharedProgramData = fiProgramData;
+            var programDataFolder = new DirectoryInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "GarriVex", "Example 3D-Putt"));
+            if (!programDataFolder.Exists)
+                programDataFolder.Create();
+            SharedProgramData = programDataFolder;
         }
         public static DirectoryInfo SharedProgramData { get; private set; }
     }

@@ -126,13 +126,13 @@ namespace PuttVis3D
                 return false;
             }
 
-            var afvaa = System.Linq.Enumerable.Cast<System.Reflection.AssemblyFileVersionAttribute>(a.GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false)); // there should be only one but just to get sure
-            if (System.Linq.Enumerable.Count(afvaa) != 1)
+            var fileVersionAttributes = System.Linq.Enumerable.Cast<System.Reflection.AssemblyFileVersionAttribute>(a.GetCustomAttributes(typeof(System.Reflection.AssemblyFileVersionAttribute), false)); // there should be only one but just to get sure
+            if (System.Linq.Enumerable.Count(fileVersionAttributes) != 1)
             {
                 return false;
             }
 
-            var versionStr = System.Linq.Enumerable.First(afvaa).Version;
+            var versionStr = System.Linq.Enumerable.First(fileVersionAttributes).Version;
 
             int[] versionNumbers = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(versionStr.Split('.'), (string str) =>
             {

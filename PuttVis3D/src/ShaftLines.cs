@@ -22,8 +22,6 @@ namespace PuttVis3D
 
         public void InitializeAnimation(Stroke stroke, Animation animation, GetTrackHandle trackHandle)
         {
-            var sceneManager = _sceneNode.Creator;
-
             // Objects are destroyed before the nodes, since removing nodes alone would leave
             // entities in the scene manager.
             MogreManager.RecursivelyDetachAndDestroyAttachedObjects(_sceneNode);

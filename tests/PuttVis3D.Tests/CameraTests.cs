@@ -10,7 +10,7 @@ using static PuttVis3D.Tests.Harness;
 
 namespace PuttVis3D.Tests
 {
-    /// <summary>Camera views, mouse and keys, and the scene check boxes (issue 4).</summary>
+    /// <summary>Camera views, mouse and keys, and the scene check boxes.</summary>
     [Collection("Program data")]
     public class CameraTests
     {

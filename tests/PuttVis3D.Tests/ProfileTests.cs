@@ -10,7 +10,7 @@ using static PuttVis3D.Tests.Harness;
 
 namespace PuttVis3D.Tests
 {
-    /// <summary>View profiles from profiles/: listing, applying, switching, unloading (issue 5).</summary>
+    /// <summary>View profiles from profiles/: listing, applying, switching, unloading.</summary>
     [Collection("Program data")]
     public class ProfileTests
     {

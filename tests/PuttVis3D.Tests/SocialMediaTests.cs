@@ -72,6 +72,10 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
     public SocialMediaTests(SocialMediaEnv env)
     {
         this.env = env;
+        // Popups that earlier tests closed are finalized now: Mono's WebBrowser finalizer shuts the
+        // browser engine down, and on the finalizer thread that races a new popup's Navigate.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
         foreach (var file in Directory.GetFiles(env.Root, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith("tokens.txt")))
             File.Delete(file);
         var end = DateTime.Now.AddSeconds(40);
@@ -141,7 +145,7 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
 
     string[] Stored(string store, string pattern) => Directory.GetFiles(env.Dir(store), pattern).Where(f => !f.EndsWith("tokens.txt")).ToArray();
 
-    // ---- Twitter, Facebook (issues 12, 13): site is the prefix of its popups' names
+    // ---- Twitter, Facebook: site is the prefix of its popups' names
 
     static string Saved(string site) => SocialMedia.platforms.Share.ShareFolderPath + "UserData_" + site.ToLower() + ".bin";
 
@@ -290,7 +294,7 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
         Assert.False(saved);
     }
 
-    // ---- YouTube (issue 14)
+    // ---- YouTube
 
     string Video(string name, int length)
     {

@@ -72,10 +72,6 @@ public sealed class SocialMediaTests : IClassFixture<SocialMediaEnv>, IDisposabl
     public SocialMediaTests(SocialMediaEnv env)
     {
         this.env = env;
-        // Popups that earlier tests closed are finalized now: Mono's WebBrowser finalizer shuts the
-        // browser engine down, and on the finalizer thread that races a new popup's Navigate.
-        GC.Collect();
-        GC.WaitForPendingFinalizers();
         foreach (var file in Directory.GetFiles(env.Root, "*", SearchOption.AllDirectories).Where(f => !f.EndsWith("tokens.txt")))
             File.Delete(file);
         var end = DateTime.Now.AddSeconds(40);

@@ -23,8 +23,8 @@ namespace SocialMedia.platforms.facebook
 
         public static void Login()
         {
-            LoginPopup = new FacebookLoginPopup();
-            LoginPopup.ShowDialog();
+            using (LoginPopup = new FacebookLoginPopup())
+                LoginPopup.ShowDialog();
         }
 
         static FacebookLoginPopup LoginPopup;

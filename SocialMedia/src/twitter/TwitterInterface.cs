@@ -30,8 +30,8 @@ namespace SocialMedia.platforms.twitter
             PostPopup.Close();
             System.IO.File.Delete(Share.ShareFolderPath+"UserData_twitter.bin");
             userData = null;
-            LoginPopup = new TwitterLoginPopup();
-            LoginPopup.ShowDialog();
+            using (LoginPopup = new TwitterLoginPopup())
+                LoginPopup.ShowDialog();
         }
         //called when authentication succeed
         internal static void LoggedIn(TwitterUserData userData)
@@ -48,8 +48,8 @@ namespace SocialMedia.platforms.twitter
         //Initiate the auth process
         private static void Login()
         {
-            LoginPopup = new TwitterLoginPopup();
-            LoginPopup.ShowDialog();
+            using (LoginPopup = new TwitterLoginPopup())
+                LoginPopup.ShowDialog();
         }
 
         /// <summary>
